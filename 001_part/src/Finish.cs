@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Finish : MonoBehaviour {
+	public Transform    start;
+	public Transform    finish;
+	/// <summary>
+	/// Must be assigned, since Update reads halfWay from it every frame.
+	/// </summary>
+	public CarUserControl carUserScript;
+
+	void   Start ()
+	{
+		
+	}
+
+	void   Update ()
+	{
+		if(carUserScript.halfWay)
+		{
+	   }
+	
+	}
+}

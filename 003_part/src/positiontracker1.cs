@@ -1,0 +1,126 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Race progress bar: moves one marker per car up the bar according to distance covered and ranks
+/// the player.
+/// </summary>
+[Serializable]
+public class positiontracker1 : MonoBehaviour
+{
+
+public RectTransform[] CarColor;
+
+RectTransform rectTransform;
+
+float maxLengthForIndicator;
+
+[NonSerialized]
+static int firstTimeFlag;
+[NonSerialized]
+static float initialValue;
+
+public void Start()
+{
+	rectTransform = this.GetComponent<RectTransform>();
+
+	maxLengthForIndicator = 290f;
+
+	// Statics outlive scene loads, so the start value is set on the first Start only.
+	if (firstTimeFlag == 0) {
+		firstTimeFlag = 1;
+		initialValue = -320;
+	}
+
+	// Expects at least five markers: indices 0 to 3 for opponents and 4 for the player.
+	for (int i = 0; i < 5; i++) {
+		{
+			Vector2 carPosition = CarColor[i].anchoredPosition;
+			float newY = initialValue;
+			carPosition.y = newY;
+			CarColor[i].anchoredPosition = carPosition;
+		}
+	}
+}
+
+public void OnEnable()
+{
+	Reset();
+}
+
+public void OnLevelWasLoaded(int level)
+{
+	Reset();
+}
+
+public void Reset()
+{
+	for (int i = 0; i < CarColor.Length; i++) {
+		{
+			Vector2 carPosition = CarColor[i].anchoredPosition;
+			float newY = initialValue;
+			carPosition.y = newY;
+			CarColor[i].anchoredPosition = carPosition;
+		}
+	}
+}
+
+public void Update()
+{
+	if (Constant_Init.gameState == 0) {
+		// Starts from last place and moves up one for each car strictly behind; a car at exactly
+		// equal distance does not move the player up.
+		int tempPosition = Constant_Init.noOfCars;
+
+		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Constant_Init.cPlayerDistanceCrossed); i++) {
+			if (Constant_Init.cPlayerDistanceCrossed[i] == Constant_Init.playerDistanceCrossed) {
+				continue;
+			}
+
+			if (!(Constant_Init.cPlayerDistanceCrossed[i] >= Constant_Init.playerDistanceCrossed)) {
+				tempPosition--;
+			}
+		}
+
+		Constant_Init.playerPosition = tempPosition;
+	}
+
+	this.updatePositionTraker(0, (int) Constant_Init.cPlayerDistanceCrossed[0]);
+	this.updatePositionTraker(1, (int) Constant_Init.cPlayerDistanceCrossed[1]);
+	this.updatePositionTraker(2, (int) Constant_Init.cPlayerDistanceCrossed[2]);
+	this.updatePositionTraker(3, (int) Constant_Init.cPlayerDistanceCrossed[3]);
+	this.updatePositionTraker(4, (int) Constant_Init.playerDistanceCrossed);
+}
+
+public void updatePositionTraker(object carNumber, int checkpointCrossed)
+{
+	if (Constant_Init.TotalTrackLength == 0 || checkpointCrossed < 0) {
+		return;
+	}
+
+	// Once a marker reaches the top it is pinned there and no longer follows distance.
+	if (CarColor[(int) carNumber].localPosition.y >= maxLengthForIndicator) {
+		{
+			Vector3 carPosition = CarColor[(int) carNumber].localPosition;
+			float newY = maxLengthForIndicator;
+			carPosition.y = newY;
+			CarColor[(int) carNumber].localPosition = carPosition;
+		}
+	} else {
+		// Bar height times the share of the level distance covered, scaled to 94.5% of the bar: a
+		// 600 px bar at half distance moves 283 px. LevelSelection is 1-based here.
+		int progressIndicatorMovement = (int) ((float) rectTransform.sizeDelta.y * (float) checkpointCrossed * 0.945f / Monitor.delegateObject.plrDistances[Constant_Init.LevelSelection - 1]);
+
+		// Positions from the bottom edge of the bar (minus half its height) plus a 5 px margin.
+		float initialValue = -rectTransform.sizeDelta.y / 2 + progressIndicatorMovement + 5;
+		{
+			Vector2 carPosition = CarColor[(int) carNumber].anchoredPosition;
+			float newY = initialValue;
+			carPosition.y = newY;
+			CarColor[(int) carNumber].anchoredPosition = carPosition;
+		}
+	}
+}
+}
