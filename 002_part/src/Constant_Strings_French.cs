@@ -142,7 +142,7 @@ public class Constant_Strings_French : MonoBehaviour {
 	/// <summary>
 	/// Sets the display name variables of ConstantString class .
 	/// </summary>
-	public override void setLangStrings()
+	public virtual void setLangStrings()
 	{
 		
 		

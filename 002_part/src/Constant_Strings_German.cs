@@ -137,7 +137,7 @@ public class Constant_Strings_German : MonoBehaviour {
 	// Copy this language's strings into the static ConstantStrings fields,
 	// so all the strings in the game change at once instead of changing
 	// each individual gameobject's text component.
-	public override void setLangStrings()
+	public virtual void setLangStrings()
 	{
 		
 		

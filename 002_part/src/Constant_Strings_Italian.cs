@@ -121,7 +121,7 @@ public class Constant_Strings_Italian : MonoBehaviour {
 	// Copy this language's strings into the static ConstantStrings fields,
 	// so all the strings in the game change at once instead of changing
 	// each individual gameobject's text component.
-	public override void setLangStrings()
+	public virtual void setLangStrings()
 	{
 		
 		

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Collections;
 
 [Serializable]
 public class ButtonListener : MonoBehaviour {
@@ -468,6 +469,23 @@ public class ButtonListener : MonoBehaviour {
 
 	public virtual void OnButtonExit ()
 	{
+	}
+
+	public virtual void respondToButtonClick ()
+	{
+	}
+
+	public virtual void DeactiveAlert ()
+	{
+	}
+
+	public virtual void ButtonNum ()
+	{
+	}
+
+	public virtual IEnumerator ButtonPressed ()
+	{
+		yield break;
 	}
 
 }

@@ -95,7 +95,7 @@ private
 				headingImage[0].gameObject.SetActive(true);
 				headingImage[1].gameObject.SetActive(false);
 
-				headingStr=Constant_Strings.WINNER;
+				headingStr=ConstantStrings.WINNER;
 
 				// Levels 1 to 29 show the numbered bonus badge; from level 30 on, a badge with no
 				// number is shown.
@@ -161,8 +161,8 @@ private
 				resetAll();
 				// resetAll clears headingStr, so the loss texts must be set after it has been
 				// called.
-				headingStr=Constant_Strings.LOOSER;
-				descriptionStr=Constant_Strings.TRY_NEXT_TIME;
+				headingStr=ConstantStrings.LOOSER;
+				descriptionStr=ConstantStrings.TRY_NEXT_TIME;
 				StartCoroutine(typeTheText());
 			}
 			

@@ -54,9 +54,9 @@ public void Start()
 
 public void setLabelText()
 {
-	laplabel.text = ((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Constant_Strings.POSITION, ": "), Constant_Init.playerPosition), " / "), Constant_Init.noOfCars)));
+	laplabel.text = ((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConstantStrings.POSITION, ": "), Constant_Init.playerPosition), " / "), Constant_Init.noOfCars)));
 	speedlabel.text = (" 0");
-	KMHR_Constant_label.text = (Constant_Strings.KM_HR);
+	KMHR_Constant_label.text = (ConstantStrings.KM_HR);
 }
 
 public void LateUpdate()
@@ -83,7 +83,7 @@ public void LateUpdate()
 		Monitor.gameStatus = 2;
 	}
 
-	laplabel.text = ((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Constant_Strings.POSITION, ": "), Constant_Init.playerPosition), " / "), Constant_Init.noOfCars)));
+	laplabel.text = ((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConstantStrings.POSITION, ": "), Constant_Init.playerPosition), " / "), Constant_Init.noOfCars)));
 	speedlabel.text = (RuntimeServices.op_Addition(string.Empty, Constant_Init.playerCarSpeed));
 
 	if (prevPlayerPosition != 100) {
