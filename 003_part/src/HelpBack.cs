@@ -20,8 +20,8 @@ public class HelpBack : MonoBehaviour
 	public void OnMouseUp()
 	{
 		guiTexture.texture = textureNormal;
-		// The texture swap only shows for a moment, because FirstScreen is loaded right after it.
-		Application.LoadLevel("FirstScreen");
+		// The texture swap only shows for a moment, because FirstScene is loaded right after it.
+		Application.LoadLevel("FirstScene");
 	}
 
 }

@@ -85,7 +85,6 @@ public class Monitor : MonoBehaviour
 		isEffectsOn = PlayerPrefs.GetInt("effects", 1);
 		prevBarScore = PlayerPrefs.GetInt("prevBarScore");
 		alertShown = alert.localPosition;
-		loadingImage.gameObject.SetActive(false);
 	}
 
 	public void OnLevelWasLoaded(int level)
@@ -105,11 +104,15 @@ public class Monitor : MonoBehaviour
 		}
 	}
 
-	public void Update()
+	/// <summary>After every Update, so that what a button did this frame shows this frame.</summary>
+	public void LateUpdate()
 	{
 		// Off the screen while no alert is up, so its close button keeps its place and size.
 		bool alertUp = alertStatus == 2 || alertStatus == 4;
 		alert.localPosition = alertUp ? alertShown : alertShown + new Vector3(0, 4 * Screen.height, 0);
+		// The loading image stays only while loading (alertStatus 1).
+		if (alertStatus != 1)
+			loadingImage.gameObject.SetActive(false);
 
 		if (hud == null)
 			return;

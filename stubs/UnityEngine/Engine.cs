@@ -35,6 +35,10 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static List<MonoBehaviour> pendingAwake;
         static string pendingLoad;
+        static int pendingLoadFrame;
+
+        /// <summary>The physics step's contacts, told after FixedUpdate (the host's typed contacts).</summary>
+        public static event Action Physics;
 
         /// <summary>What a player would have noticed since the last look: sounds, ads, URLs.</summary>
         public static readonly List<string> Events = new List<string>();
@@ -81,12 +85,14 @@ namespace UnityEngine
                     Send(go, "OnLevelWasLoaded", Application.loadedLevel, true);
         }
 
-        internal static void RequestLoad(string name) => pendingLoad = name;
+        // A load takes a frame: the scene that asked for it shows once more (with its loading image).
+        internal static void RequestLoad(string name) { pendingLoad = name; pendingLoadFrame = frameCount; }
 
         // ---- components and activity ----
 
         internal static Component AddComponent(GameObject go, Type type)
         {
+            if (type == typeof(RectTransform)) { if (!(go._transform is RectTransform)) MakeRect(go); return go._transform; }
             if (typeof(UI.Graphic).IsAssignableFrom(type) && !(go._transform is RectTransform)) MakeRect(go);
             var c = (Component)Activator.CreateInstance(type);
             c.gameObject = go;
@@ -242,6 +248,7 @@ namespace UnityEngine
             Each("FixedUpdate");
             foreach (var rb in Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null))
                 rb.Move(Time.deltaTime);
+            Physics?.Invoke();
             Each("Update");
             foreach (var mb in Live())
                 foreach (var co in mb.coroutines.ToList())
@@ -253,7 +260,7 @@ namespace UnityEngine
                 toDestroy.Remove((obj, at));
                 DestroyNow(obj);
             }
-            if (pendingLoad != null)
+            if (pendingLoad != null && frameCount > pendingLoadFrame)
             {
                 var name = pendingLoad;
                 pendingLoad = null;
@@ -261,11 +268,21 @@ namespace UnityEngine
             }
         }
 
-        // OnMouseDown / Up / Enter / Exit for GUITexture objects under the pointer.
+        // OnMouseDown / Up / Enter / Exit for GUITexture objects under the pointer, and the click of
+        // the UI button pressed and released under it.
         static GameObject pressed, hovered;
+        static UI.Button pressedButton;
         static void MouseEvents()
         {
             var p = (Vector2)Input.mousePosition;
+            var button = Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<UI.Button>())
+                .LastOrDefault(b => b != null && b.enabled && ((RectTransform)b.transform).ScreenRect().Contains(p));
+            if (Input.GetButtonDown("Fire1")) pressedButton = button;
+            if (Input.GetButtonUp("Fire1"))
+            {
+                if (button != null && button == pressedButton) button.onClick.Invoke();
+                pressedButton = null;
+            }
             var under = Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<GUITexture>())
                 .LastOrDefault(g => g != null && g.enabled && g.ScreenRect().Contains(p))?.gameObject;
             if (under != hovered)
