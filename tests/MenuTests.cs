@@ -48,7 +48,7 @@ public class MenuTests
     [Fact]
     public void MusicAndEffectsToggleSwapTheirImagesAndAreSaved()
     {
-        string output = Play.Run(null, "frames 2", Music, Effects, "screen", "prefs", Music, "screen", "prefs");
+        string output = Play.Run(null, "frames 2", Music, Effects, "frames 1", "screen", "prefs", Music, "frames 1", "screen", "prefs");
         var parts = output.Split("scene ");
         Assert.Contains("image Music musicOff", parts[1]);
         Assert.Contains("image Effects effectsOff", parts[1]);
@@ -64,7 +64,7 @@ public class MenuTests
     public void LapsStayBetweenOneAndTheLimitAndTheEndButtonsAreDimmed()
     {
         var up = Enumerable.Repeat(LapsPlus, 7).ToArray();
-        string output = Play.Run(null, new[] { "frames 2", LapsMinus, "screen" }.Concat(up).Concat(new[] { "screen", "prefs", LapsMinus, "screen" }).ToArray());
+        string output = Play.Run(null, new[] { "frames 2", LapsMinus, "frames 1", "screen" }.Concat(up).Concat(new[] { "wait 1", "screen", "prefs", LapsMinus, "wait 1", "screen" }).ToArray());
         var parts = output.Split("scene ");
         Assert.Contains("text LapCount \"Lap Count: 1\"", parts[1]);
         Assert.Contains("image LapsMinus lapsminus (712, 154, 60, 60) alpha 0.2", parts[1]);
@@ -78,7 +78,7 @@ public class MenuTests
     public void StatisticsShowTheSavedTotalsAndHoldTheMenuUntilClosed()
     {
         string prefs = "{\"crashCount\":4,\"overtakeCount\":7,\"crashOtherCarsCount\":2,\"numberOneSecondsCount\":31,\"skidSecondsCount\":5,\"SelectedLang\":1}";
-        string output = Play.Run(prefs, "frames 2", Statistics, "screen", Play_, "frames 2", "screen", Close, "screen");
+        string output = Play.Run(prefs, "frames 2", Statistics, "frames 1", "screen", Play_, "frames 2", "screen", Close, "frames 1", "screen");
         var parts = output.Split("scene ");
         Assert.Contains("text AlertHeading \"statistiques totales\"", parts[1]);
         Assert.Contains("compte de l'accident\\t\\t:\\t4\\ndépasser comptage\\t\\t:\\t7\\nennemis écrasés\\t\\t\\t:\\t2\\nnuméro un durée\\t\\t\\t:\\t31 seconde\\ndurée de dérapage\\t\\t:\\t5 seconde", parts[1]);

@@ -229,9 +229,10 @@ namespace UnityEngine
         static List<MonoBehaviour> Live() => objects.Where(o => !o.destroyed && o.activeInHierarchy)
             .SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(m => !m.destroyed && m.enabledFlag && m.awoken).ToList();
 
+        // Newest objects first: a scene's scripts see the frame before the kept objects act on it.
         static void Each(string method)
         {
-            foreach (var mb in Live())
+            foreach (var mb in Enumerable.Reverse(Live()))
                 if (!mb.destroyed && mb.enabledFlag && mb.started && mb.gameObject.activeInHierarchy) Call(mb, method);
         }
 
