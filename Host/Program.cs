@@ -103,6 +103,9 @@ public static class Program
         Engine.Send(b, message, trigger ? (object)ColliderOf(a) : new Collision(a), true);
     }
 
+    /// <summary>A contact that is there from the scene's start, told each physics step.</summary>
+    public static void Touching(GameObject a, GameObject b, bool trigger) => contacts.Add((a, b, trigger));
+
     static Collider ColliderOf(GameObject go) => go.GetComponent<Collider>() ?? go.AddComponent<Collider>();
 
     static void TellContacts()
@@ -160,6 +163,8 @@ public static class Program
             if (img != null && img.enabled) lines.Add("image " + go.name + " " + (img.sprite?.name ?? "none") + " " + rt.ScreenRect() + Alpha(img.color));
             var gt = go.GetComponent<GUITexture>();
             if (gt != null && gt.enabled && OnScreen(gt.ScreenRect())) lines.Add("guitexture " + go.name + " " + (gt.texture?.name ?? "none") + " " + gt.ScreenRect());
+            var camera = go.GetComponent<Camera>();
+            if (camera != null && camera.enabled) lines.Add("camera " + go.name);
             if (go.GetComponent<ButtonListener>() != null || go.GetComponent<Button>() != null)
                 lines.Add("button " + go.name + " " + rt.ScreenRect());
         }

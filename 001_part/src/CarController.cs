@@ -23,7 +23,8 @@ public class CarController : MonoBehaviour
 	public void Move(float steer, float accel)
 	{
 		Rigidbody body = GetComponent<Rigidbody>();
-		if (got_hit || body.isKinematic)
+		// A hit car stops driving, and so does one on its roof, whose wheels have nothing to push on.
+		if (got_hit || body.isKinematic || transform.up.y <= 0)
 		{
 			AccelInput = 0;
 			CurrentSpeed = 0;

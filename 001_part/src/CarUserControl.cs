@@ -28,10 +28,10 @@ public class CarUserControl : MonoBehaviour
 		bool racing = Constant_Init.gameState == 0;
 		bool held = racing && Input.GetButton("Fire1");
 		float steer = racing ? Input.acceleration.x : 0;
-		float accel = held ? 1 : -1;
+		float accel = !racing ? 0 : held ? 1 : -1;
 
 		rider.inputSteer = steer;
-		rider.forwardSteer = racing ? accel : 0;
+		rider.forwardSteer = accel;
 		rider.ride = racing;
 		AnimationPlaying.accelValue = held ? 1 : 0;
 		AnimationPlaying.isButtonPressed = held;

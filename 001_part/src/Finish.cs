@@ -17,6 +17,8 @@ public class Finish : MonoBehaviour {
 	{
 		if(carUserScript.halfWay)
 		{
+			// Armed again for the next lap: HitWayPoint untags the line when the car crosses it.
+			finish.tag = "FinishPoint";
 	   }
 	
 	}

@@ -214,7 +214,7 @@ private
 		
 		timeTaken.text = string.Empty + ConstantStrings.TIME_TAKEN + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
 		
-		_timeTaken = PlayerPrefs.GetInt("bestTime_"+(Constant_Init.LevelSelection - 1));
+		_timeTaken = PlayerPrefs.GetInt("bestTime_"+Constant_Init.LevelSelection);
 		
 		mins = _timeTaken / 100;
 		
@@ -320,7 +320,7 @@ private
 			
 			// The badge shows only when this run's time is the same as the stored best for the
 			// level.
-			if(Monitor.timeTaken == PlayerPrefs.GetInt("bestTime_" + (Constant_Init.LevelSelection - 1)))
+			if(Monitor.timeTaken == PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection))
 			{
 				yield return new WaitForSeconds(0.7f);
 

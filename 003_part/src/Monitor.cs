@@ -100,6 +100,7 @@ public class Monitor : MonoBehaviour
 			Constant_Init.cPlayerDistanceCrossed = new float[4];
 			Constant_Init.TotalTrackLength = plrDistances[Constant_Init.LevelSelection - 1] * lapCount;
 			HitCount = 0;
+			skidTime = 0;
 			backCam = false;
 		}
 	}

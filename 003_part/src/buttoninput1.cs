@@ -99,9 +99,7 @@ public void LateUpdate()
 		}
 
 		if (Constant_Init.playerPosition == 1) {
-			// The int cast drops the fractional deltaTime, so this sum does not grow from
-			// per-frame additions.
-			Monitor.numberOneTime = (int) ((Monitor.numberOneTime) + (Time.deltaTime));
+			Monitor.numberOneTime = (Monitor.numberOneTime) + (Time.deltaTime);
 			Monitor.currentNumberOneSecondsCount = UnityBuiltins.parseInt(((Monitor.numberOneTime) * (1000)));
 		}
 	}

@@ -88,12 +88,12 @@ namespace UnityEngine
         internal void Move(float dt) { if (!isKinematic) transform.position += velocity * dt; }
     }
 
-    /// <summary>isVisible is set by the host's "seen" command, as a camera would.</summary>
+    /// <summary>Seen by a camera from the start; the host's "seen" command changes that, as a camera would.</summary>
     public class Renderer : Component
     {
         public Material[] materials = new Material[0];
         public bool enabled = true;
-        public bool isVisible;
+        public bool isVisible = true;
         public Vector3 size = new Vector3(2, 1.5f, 4);
         public Material material { get => materials.Length > 0 ? materials[0] : null; set { if (materials.Length == 0) materials = new Material[1]; materials[0] = value; } }
         public Bounds bounds => new Bounds(transform.position, Vector3.Scale(size, transform.lossyScale));

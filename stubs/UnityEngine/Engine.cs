@@ -49,6 +49,13 @@ namespace UnityEngine
 
         internal static void Register(GameObject go) => objects.Add(go);
 
+        /// <summary>Takes an object out of the scene, as an asset that Instantiate copies (a prefab).</summary>
+        public static GameObject Prefab(GameObject go)
+        {
+            foreach (var t in go.transform.Walk()) objects.Remove(t.gameObject);
+            return go;
+        }
+
         internal static Type FindType(string name) => AppDomain.CurrentDomain.GetAssemblies()
             .Select(a => a.GetTypes().FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t)))
             .FirstOrDefault(t => t != null) ?? throw new ArgumentException("no component type " + name);
@@ -80,6 +87,8 @@ namespace UnityEngine
             var built = pendingAwake;
             pendingAwake = outer;
             foreach (var mb in built) Wake(mb);
+            foreach (var source in Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<AudioSource>()))
+                if (source != null && source.playOnAwake && source.clip != null && !source.isPlaying) source.Play();
             if (!additive)
                 foreach (var go in Objects.Where(o => o.activeInHierarchy))
                     Send(go, "OnLevelWasLoaded", Application.loadedLevel, true);
