@@ -168,6 +168,9 @@ public static class Program
             if (go.GetComponent<ButtonListener>() != null || go.GetComponent<Button>() != null)
                 lines.Add("button " + go.name + " " + rt.ScreenRect());
         }
+        var models = shown.Select(o => o.GetComponent<Renderer>()).Where(r => r != null && r.enabled && r.isVisible)
+            .Select(r => r.gameObject.name + "[" + string.Join(",", r.materials.Select(m => m?.name)) + "]" + (r.transform.up.y < 0 ? "(upside down)" : "")).ToList();
+        if (models.Count > 0) lines.Add("models " + string.Join(" ", models));
         foreach (var banner in GoogleMobileAd.Banners) lines.Add("banner ad at " + banner.anchor);
         lines.AddRange(Engine.Events.Select(e => "> " + e));
         Engine.Events.Clear();
