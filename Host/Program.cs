@@ -163,6 +163,10 @@ public static class Program
             if (img != null && img.enabled) lines.Add("image " + go.name + " " + (img.sprite?.name ?? "none") + " " + rt.ScreenRect() + Alpha(img.color));
             var gt = go.GetComponent<GUITexture>();
             if (gt != null && gt.enabled && OnScreen(gt.ScreenRect())) lines.Add("guitexture " + go.name + " " + (gt.texture?.name ?? "none") + " " + gt.ScreenRect());
+            var animation = go.GetComponent<Animation>();
+            if (animation != null && animation.enabled)
+                lines.Add("animation " + go.name + " " + animation.playing + string.Concat(animation.States
+                    .Where(st => st.normalizedTime != 0).Select(st => " " + st.name + " " + st.normalizedTime.ToString("0.##"))));
             var camera = go.GetComponent<Camera>();
             if (camera != null && camera.enabled) lines.Add("camera " + go.name);
             if (go.GetComponent<ButtonListener>() != null || go.GetComponent<Button>() != null)

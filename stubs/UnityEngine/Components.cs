@@ -64,6 +64,7 @@ namespace UnityEngine
         public string playing { get; private set; }
 
         public void AddClip(string name) => states[name] = new AnimationState { name = name, weight = 1 };
+        public IEnumerable<AnimationState> States => states.Values;
         public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : null;
         public bool Play(string name) { if (!states.ContainsKey(name)) return false; playing = name; states[name].enabled = true; return true; }
         public void CrossFade(string name) => Play(name);
