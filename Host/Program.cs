@@ -35,6 +35,13 @@ public static class Program
 
     public static void Start()
     {
+        // The cross-promotion server's stand-in, unless the setting PROMO_SERVER is off; the game's
+        // requests go to it unless WWW_REDIRECT names another server.
+        if (Environment.GetEnvironmentVariable("PROMO_SERVER") != "off")
+        {
+            var promo = Platform.PromoServer.Start();
+            if (string.IsNullOrEmpty(WWW.Redirect)) WWW.Redirect = promo.Url;
+        }
         Scenes.Register();
         Engine.Physics += TellContacts;
         Engine.LoadScene("FirstScene", false);
@@ -176,8 +183,7 @@ public static class Program
             .Select(r => r.gameObject.name + "[" + string.Join(",", r.materials.Select(m => m?.name)) + "]" + (r.transform.up.y < 0 ? "(upside down)" : "")).ToList();
         if (models.Count > 0) lines.Add("models " + string.Join(" ", models));
         foreach (var banner in GoogleMobileAd.Banners) lines.Add("banner ad at " + banner.anchor);
-        lines.AddRange(Engine.Events.Select(e => "> " + e));
-        Engine.Events.Clear();
+        lines.AddRange(Engine.TakeEvents().Select(e => "> " + e));
         return string.Join("\n", lines);
     }
 }

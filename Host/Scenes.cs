@@ -148,6 +148,32 @@ public static partial class Scenes
         var legacyFlag = Legacy("LanguageButton", 20, 120, 100, 70, "languageButton");
         legacyFlag.gameObject.AddComponent<FirstScreenLanguageButton>().LanguageTexture = Array.ConvertAll(Textures("language_", 8), t => (Texture2D)t);
         legacyFlag.gameObject.AddComponent<ZoomingGUIButtons>();
+
+        // The cross-promotion banner: images and buttons beside the button that fills them.
+        var promoParent = Panel("PromoBanner", canvas, 330, -320, 300, 100);
+        var promoObject = Panel("PromoButton", promoParent, 0, 0, 300, 100).gameObject;
+        promoObject.AddComponent<Animator>();
+        var promo = promoObject.AddComponent<AppPromoButton>();
+        RawImage PromoImage(string name, bool gif)
+        {
+            var image = Image(name, promoParent, 0, 0, 300, 100, null);
+            if (gif) image.gameObject.AddComponent<OldMoatGames.AnimatedGifPlayer>();
+            image.gameObject.SetActive(false);
+            return image;
+        }
+        promo.RimagePortraitBackground = PromoImage("PromoPortraitBackground", false);
+        promo.RimageLandScapeBackground = PromoImage("PromoLandscapeBackground", false);
+        promo.RimagePortrait = PromoImage("PromoPortrait", true);
+        promo.RimageLandScape = PromoImage("PromoLandscape", true);
+        GameObject PromoButton(string name)
+        {
+            var button = Panel(name, promoParent, 0, 0, 300, 100).gameObject;
+            button.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(promo.OpenURL);
+            button.SetActive(false);
+            return button;
+        }
+        promo.portraitButton = PromoButton("PromoPortraitButton");
+        promo.LandScapeButton = PromoButton("PromoLandscapeButton");
     }
 
     static void Essential()

@@ -19,7 +19,12 @@ static class Play
     }
 
     /// <summary>Runs the commands from a fresh start, keeping PlayerPrefs in the given file.</summary>
-    public static string RunWith(string prefsFile, params string[] commands)
+    public static string RunWith(string prefsFile, params string[] commands) => Launch(prefsFile, new (string, string)[0], commands);
+
+    /// <summary>Runs the commands from a fresh start with the given settings.</summary>
+    public static string RunSet((string name, string value)[] settings, params string[] commands) => Launch(PrefsFile(), settings, commands);
+
+    static string Launch(string prefsFile, (string name, string value)[] settings, string[] commands)
     {
         var start = new ProcessStartInfo("dotnet", "\"" + HostDll + "\"")
         {
@@ -31,6 +36,7 @@ static class Play
         };
         start.Environment["PLAYERPREFS_FILE"] = prefsFile;
         start.Environment["RANDOM_SEED"] = "7";
+        foreach (var (name, value) in settings) start.Environment[name] = value;
         using var host = Process.Start(start);
         var error = host.StandardError.ReadToEndAsync();
         host.StandardInput.Write(string.Join("\n", commands) + "\n");

@@ -7,7 +7,7 @@ public static class AppPromoTransform
 	public static bool DeletePrefsStatic = false;
 	/// <summary>The PlayerPrefs key of the purchase that turns the banner off: remove ads.</summary>
 	public static string isInAppPurchased = "AdsRemoved";
-	public static bool isAppAndroid = false;
+	public static bool isAppAndroid = true;
 	/// <summary>This game's app ID.</summary>
 	public static string AppIDStatic = "com.example.bikeracing";
 }

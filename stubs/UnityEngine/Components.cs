@@ -32,7 +32,7 @@ namespace UnityEngine
         public void CopyPropertiesFromMaterial(Material other) => color = other.color;
     }
 
-    /// <summary>Records what it plays in Engine.Events, as a player would hear it.</summary>
+    /// <summary>Reports what it plays (Engine.Report), as a player would hear it.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;

@@ -41,11 +41,17 @@ namespace UnityEngine
         public static event Action Physics;
 
         /// <summary>What a player would have noticed since the last look: sounds, ads, URLs.</summary>
-        public static readonly List<string> Events = new List<string>();
+        static readonly List<string> events = new List<string>();
         public static int frameCount;
 
         public static IEnumerable<GameObject> Objects => objects.Where(o => !o.destroyed).ToList();
-        public static void Report(string what) => Events.Add(what);
+        public static void Report(string what) { lock (events) events.Add(what); }
+
+        /// <summary>What was reported since the last call.</summary>
+        public static List<string> TakeEvents()
+        {
+            lock (events) { var all = events.ToList(); events.Clear(); return all; }
+        }
 
         internal static void Register(GameObject go) => objects.Add(go);
 

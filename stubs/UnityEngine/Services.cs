@@ -118,13 +118,16 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A real HTTP GET. The setting WWW_REDIRECT (for example http://127.0.0.1:8099) sends every
-    /// request to that server instead of the URL's own scheme, host and port.
+    /// A real HTTP GET. It takes at least a tenth of a second of game time, then the game waits for
+    /// the answer, so runs repeat. The setting WWW_REDIRECT (for example http://127.0.0.1:8099) sends
+    /// every request to that server instead of the URL's own scheme, host and port.
     /// </summary>
     public class WWW
     {
+        public static string Redirect = Environment.GetEnvironmentVariable("WWW_REDIRECT");
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task<HttpResponseMessage> request;
+        readonly float started = Time.unscaledTime;
         byte[] body;
         string failure;
         public readonly string url;
@@ -133,9 +136,8 @@ namespace UnityEngine
         {
             this.url = url;
             var target = url;
-            var redirect = Environment.GetEnvironmentVariable("WWW_REDIRECT");
-            if (!string.IsNullOrEmpty(redirect) && Uri.TryCreate(url, UriKind.Absolute, out var u))
-                target = redirect.TrimEnd('/') + u.PathAndQuery;
+            if (!string.IsNullOrEmpty(Redirect) && Uri.TryCreate(url, UriKind.Absolute, out var u))
+                target = Redirect.TrimEnd('/') + u.PathAndQuery;
             try { request = client.GetAsync(target); }
             catch (Exception e) { failure = e.Message; }
         }
@@ -145,7 +147,7 @@ namespace UnityEngine
             get
             {
                 if (failure != null || body != null) return true;
-                if (!request.IsCompleted) return false;
+                if (Time.unscaledTime - started < 0.1f) return false;
                 try
                 {
                     var response = request.Result;
