@@ -200,6 +200,14 @@ public static partial class Scenes
         music.buttonEffect = Clip("buttonEffect");
 
         new GameObject("LocalAdManager").AddComponent<LocalAdManager>().bannerPos = LocalAdManager.BannerPos.LowerCenter;
+
+        // The shared constants and the language tables, which ConstantStrings fills itself from.
+        var constants = new GameObject("Constants");
+        constants.transform.parent = canvas;
+        foreach (var type in new[] { typeof(ConstantStrings), typeof(Constant_Init), typeof(Constant_Strings_English), typeof(Constant_Strings_French),
+            typeof(Constant_Strings_German), typeof(Constant_Strings_Dansk), typeof(Constant_Strings_Dutch), typeof(Constant_Strings_Italian),
+            typeof(Constant_Strings_Spanish), typeof(Constant_Strings_Portuguese) })
+            constants.AddComponent(type);
     }
 
     static void Language()
