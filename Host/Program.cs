@@ -27,7 +27,6 @@ public static class Program
         {
             line = line.Trim().TrimStart('\uFEFF');
             if (line.Length == 0 || line.StartsWith("#")) continue;
-            if (line == "quit") break;
             Console.WriteLine(Run(line));
         }
         return 0;
@@ -78,8 +77,6 @@ public static class Program
         catch (IndexOutOfRangeException) { return "missing arguments: " + line; }
         catch (FormatException) { return "bad number in: " + line; }
     }
-
-    static GameObject Named(string name) => Engine.Find(name) ?? throw new KeyNotFoundException(name);
 
     static string Contact(string kind, string a, string b)
     {

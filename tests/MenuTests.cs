@@ -30,9 +30,13 @@ public class MenuTests
             Assert.Contains("guitext LegacySelectLanguage \"" + SelectLanguage[i] + "\"", screens[8 + i]);
         Assert.Contains("SelectedLang = 3", output);
 
-        string again = Play.RunWith(prefs, "frames 2", "screen", Help, "frames 2", "screen");
-        Assert.Contains("text LapCount \"Antal omgange: 1\"", again);
-        Assert.Contains("text HelpAccelerate \"Hold for at accelerere køretøjet\"", again);
+        var again = Play.RunWith(prefs, "frames 2", "screen", "move 70 155", "frames 1", "screen", "click 70 155", "frames 2", "screen",
+            Back, "frames 2", Help, "frames 2", "screen").Split("scene ");
+        Assert.Contains("text LapCount \"Antal omgange: 1\"", again[1]);
+        Assert.Contains("guitexture LanguageButton language_3 (20, 120, 100, 70)", again[1]);
+        Assert.Contains("guitexture LanguageButton language_3 (20, 120, 96, 68)", again[2]);
+        Assert.StartsWith("Language", again[3]);
+        Assert.Contains("text HelpAccelerate \"Hold for at accelerere køretøjet\"", again[4]);
     }
 
     [Theory]
