@@ -107,5 +107,6 @@ public class CrashTests
         Assert.DoesNotContain("image RearView rearViewCamera", screens[4]);
         Assert.Contains("image Countdown oneNumber", screens[5]);
         Assert.StartsWith("AreaScene", screens[6]);
+        Assert.Contains("> music bgMusic", screens[6]);
     }
 }

@@ -50,8 +50,11 @@ public class RaceTests
     [Fact]
     public void FinishingInTheFirstThreeWinsStarsTimesAndTheNextLevel()
     {
-        var screens = Screens(Play.Run(null, Commands(ToLevel1(), Go, new[] { "wait 25" }, Finish)));
+        var screens = Screens(Play.Run(null, Commands(ToLevel1(), Go, new[] { "wait 25" }, Finish, new[] { "click 512 134", "frames 2", "wait 4.5", "screen", "prefs" })));
         var results = screens[0];
+        Assert.Contains("image Countdown threeNumber", screens[1]);
+        Assert.DoesNotContain("ResultsPanel", screens[1]);
+        Assert.Contains("stars_1 = 2", screens[1]);
         Assert.Contains("text Heading \"Winner\"", results);
         Assert.Contains("image Place2 place_2", results);
         Assert.Equal(2, results.Split('\n').Count(l => l.StartsWith("image Star")));
