@@ -139,8 +139,6 @@ namespace UnityEngine
         public Collision(GameObject other) { gameObject = other; }
         public GameObject gameObject { get; }
         public Transform transform => gameObject.transform;
-        public Collider collider => gameObject.GetComponent<Collider>();
-        public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
     }
 
     public struct RaycastHit { public Vector3 point; public Transform transform; }

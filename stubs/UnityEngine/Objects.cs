@@ -91,7 +91,6 @@ namespace UnityEngine
         public Renderer renderer => GetComponent<Renderer>();
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
 
-        public static GameObject Find(string name) => Engine.Find(name);
     }
 
     public class Component : Object
@@ -142,7 +141,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-        public void StopAllCoroutines() => coroutines.Clear();
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -206,7 +204,6 @@ namespace UnityEngine
         }
 
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
         public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;
@@ -219,7 +216,6 @@ namespace UnityEngine
             position = point + q * (position - point);
             rotation = q * rotation;
         }
-        public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
         public void LookAt(Vector3 target) => rotation = Quaternion.LookRotation(target - position);
     }
 
