@@ -96,16 +96,20 @@ public class CrashTests
     [Fact]
     public void PauseResumeRestartQuitAndTheRearView()
     {
-        var screens = Screens(Play.Run(null, Commands(ToLevel1(), new[] { "wait 7", Pause, "frames 2", "screen", "wait 2", "screen", Resume, "frames 2", "screen",
+        var screens = Screens(Play.Run(null, Commands(ToLevel1(), new[] { "wait 7", "hit Player Opponent4", "frames 1", Pause, "frames 2", "screen", "wait 10", "screen",
+            Resume, "part Player Opponent4", "wait 3", "screen",
             "press 952 584", "frames 2", "screen", "release 952 584", "frames 2", "screen", Pause, "frames 2", PauseRestart, "frames 2", "screen",
             "wait 7", Pause, "frames 2", PauseQuit, "frames 2", "screen" })));
         Assert.Contains("> ad interstitial shown", screens[0]);
         Assert.Contains("image PausePanel", screens[0]);
         Assert.Equal(Marker(screens[0], "Marker1"), Marker(screens[1], "Marker1"));
         Assert.DoesNotContain("PausePanel", screens[2]);
+        Assert.Contains("image HealthBar healthBar (62, 42, 288, 24)", screens[2]);
         Assert.Contains("image RearView rearViewCamera", screens[3]);
         Assert.DoesNotContain("image RearView rearViewCamera", screens[4]);
         Assert.Contains("image Countdown oneNumber", screens[5]);
+        Assert.Contains("> music raceMusic", screens[5]);
+        Assert.DoesNotContain("> music bgMusic", screens[5]);
         Assert.StartsWith("AreaScene", screens[6]);
         Assert.Contains("> music bgMusic", screens[6]);
     }

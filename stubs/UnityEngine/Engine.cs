@@ -88,12 +88,14 @@ namespace UnityEngine
                 Application.loadedLevel = sceneOrder.IndexOf(name);
             }
             var outer = pendingAwake;
+            var before = new HashSet<GameObject>(objects);
             pendingAwake = new List<MonoBehaviour>();
             build();
             var built = pendingAwake;
             pendingAwake = outer;
             foreach (var mb in built) Wake(mb);
-            foreach (var source in Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<AudioSource>()))
+            // Only this load's objects wake, so only their sources play on awake.
+            foreach (var source in Objects.Where(o => o.activeInHierarchy && !before.Contains(o)).Select(o => o.GetComponent<AudioSource>()))
                 if (source != null && source.playOnAwake && source.clip != null && !source.isPlaying) source.Play();
             if (!additive)
                 foreach (var go in Objects.Where(o => o.activeInHierarchy))
@@ -251,6 +253,8 @@ namespace UnityEngine
                 if (!mb.destroyed && mb.enabledFlag && mb.started && mb.gameObject.activeInHierarchy) Call(mb, method);
         }
 
+        static float fixedTimeLeft;
+
         /// <summary>One frame of dt seconds of real time, scaled by Time.timeScale.</summary>
         public static void Frame(float dt)
         {
@@ -261,10 +265,17 @@ namespace UnityEngine
             foreach (var mb in Live())
                 if (!mb.started && !mb.destroyed) { mb.started = true; Call(mb, "Start"); }
             MouseEvents();
-            Each("FixedUpdate");
-            foreach (var rb in Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null))
-                rb.Move(Time.deltaTime);
-            Physics?.Invoke();
+            // Physics steps by Time.fixedDeltaTime of scaled time; FixedUpdate reads that step as deltaTime.
+            var frameDelta = Time.deltaTime;
+            Time.deltaTime = Time.fixedDeltaTime;
+            for (fixedTimeLeft += frameDelta; fixedTimeLeft >= Time.fixedDeltaTime; fixedTimeLeft -= Time.fixedDeltaTime)
+            {
+                Each("FixedUpdate");
+                foreach (var rb in Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null))
+                    rb.Move(Time.deltaTime);
+                Physics?.Invoke();
+            }
+            Time.deltaTime = frameDelta;
             Each("Update");
             foreach (var mb in Live())
                 foreach (var co in mb.coroutines.ToList())

@@ -14,6 +14,7 @@ namespace UnityEngine
     {
         public static float time, deltaTime, unscaledTime;
         public static float timeScale = 1;
+        public static float fixedDeltaTime = 0.02f;
     }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
