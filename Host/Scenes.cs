@@ -149,22 +149,11 @@ public static partial class Scenes
         legacyFlag.gameObject.AddComponent<FirstScreenLanguageButton>().LanguageTexture = Array.ConvertAll(Textures("language_", 8), t => (Texture2D)t);
         legacyFlag.gameObject.AddComponent<ZoomingGUIButtons>();
 
-        // The cross-promotion banner: images and buttons beside the button that fills them.
+        // The cross-promotion banner: each orientation's button holds its image and background.
         var promoParent = Panel("PromoBanner", canvas, 330, -320, 300, 100);
         var promoObject = Panel("PromoButton", promoParent, 0, 0, 300, 100).gameObject;
         promoObject.AddComponent<Animator>();
         var promo = promoObject.AddComponent<AppPromoButton>();
-        RawImage PromoImage(string name, bool gif)
-        {
-            var image = Image(name, promoParent, 0, 0, 300, 100, null);
-            if (gif) image.gameObject.AddComponent<OldMoatGames.AnimatedGifPlayer>();
-            image.gameObject.SetActive(false);
-            return image;
-        }
-        promo.RimagePortraitBackground = PromoImage("PromoPortraitBackground", false);
-        promo.RimageLandScapeBackground = PromoImage("PromoLandscapeBackground", false);
-        promo.RimagePortrait = PromoImage("PromoPortrait", true);
-        promo.RimageLandScape = PromoImage("PromoLandscape", true);
         GameObject PromoButton(string name)
         {
             var button = Panel(name, promoParent, 0, 0, 300, 100).gameObject;
@@ -174,6 +163,17 @@ public static partial class Scenes
         }
         promo.portraitButton = PromoButton("PromoPortraitButton");
         promo.LandScapeButton = PromoButton("PromoLandscapeButton");
+        RawImage PromoImage(string name, GameObject button, bool gif)
+        {
+            var image = Image(name, button.transform, 0, 0, 300, 100, null);
+            if (gif) image.gameObject.AddComponent<OldMoatGames.AnimatedGifPlayer>();
+            image.gameObject.SetActive(false);
+            return image;
+        }
+        promo.RimagePortraitBackground = PromoImage("PromoPortraitBackground", promo.portraitButton, false);
+        promo.RimageLandScapeBackground = PromoImage("PromoLandscapeBackground", promo.LandScapeButton, false);
+        promo.RimagePortrait = PromoImage("PromoPortrait", promo.portraitButton, true);
+        promo.RimageLandScape = PromoImage("PromoLandscape", promo.LandScapeButton, true);
     }
 
     static void Essential()

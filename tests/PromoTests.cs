@@ -22,7 +22,7 @@ public class PromoTests
         Assert.Contains("> promotion server: device testdevice1 registered for com_DOT_example_DOT_bikeracing", screens[0]);
         Assert.Matches("image PromoLandscape http://127.0.0.1:\\d+/images/monstertrucks.gif \\(692, 30.7, 300, 66.7\\)", screens[0]);
         Assert.Contains("button PromoLandscapeButton", screens[0]);
-        Assert.DoesNotContain("PromoPortraitButton", screens[0]);
+        Assert.DoesNotContain("PromoPortrait", screens[0]);
         Assert.Single(System.Text.RegularExpressions.Regex.Matches(screens[1], "opened URL https://play.google.com/store/apps/details\\?id=com.example.monstertrucks"));
         Assert.Contains("> promotion server: clickcount for com_DOT_example_DOT_monstertrucks is 1", screens[1]);
         Assert.Contains("> promotion server: conversioncount for com_DOT_example_DOT_monstertrucks is 1", screens[1]);
@@ -35,7 +35,7 @@ public class PromoTests
         var screen = Play.RunSet(new[] { ("PROMO_DATA", Data("Portrait", 1)) }, "frames 60", "screen");
         Assert.Matches("image PromoPortrait http://127.0.0.1:\\d+/images/kart.png \\(742, 14, 200, 100\\)", screen);
         Assert.Contains("button PromoPortraitButton", screen);
-        Assert.DoesNotContain("PromoLandscapeButton", screen);
+        Assert.DoesNotContain("PromoLandscape", screen);
     }
 
     [Fact]
