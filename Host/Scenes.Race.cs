@@ -139,7 +139,9 @@ public static partial class Scenes
         for (int i = 1; i <= 3; i++) Thing("Crate" + i, "Untagged", new Vector3(i - 2, 0, 500), crates.transform);
 
         // Decoration and the track-laying helper.
-        Thing("Windmill", "Untagged", new Vector3(30, 0, 100)).AddComponent<RotateContinuosBy>().rotationAmount = new Vector3(0, 0, 2);
+        var windmill = Thing("Windmill", "Untagged", new Vector3(30, 0, 100));
+        Body(windmill, "windmill");
+        windmill.AddComponent<RotateContinuosBy>().rotationAmount = new Vector3(0, 0, 2);
         var ground = Thing("GroundEffect", "Untagged", Vector3.zero);
         Body(ground, "groundEffect");
         ground.AddComponent<PlaneEffect>();

@@ -17,21 +17,23 @@ public class RaceTests
     [Fact]
     public void TheCountdownStartsTheRaceAndHoldingAndTiltingDrive()
     {
-        var screens = Screens(Play.Run(null, Commands(ToLevel1(), new[] { "screen", "wait 2.5", "screen", "wait 3", "screen" },
+        var screens = Screens(Play.Run(null, Commands(ToLevel1(), new[] { "screen", "wait 1.5", "screen", "wait 1", "screen", "wait 3", "screen" },
             new[] { "press 512 600", "tilt -0.4", "wait 2", "screen" })));
         Assert.Contains("camera IntroCamera1", screens[0]);
         Assert.Contains("image Countdown oneNumber", screens[0]);
         Assert.Contains("> music stopped bgMusic", screens[0]);
         Assert.Contains("> music raceMusic", screens[0]);
-        Assert.Contains("image Countdown twoNumber", screens[1]);
-        Assert.Contains("> sound ting", screens[1]);
-        Assert.Contains("image Countdown go", screens[2]);
-        Assert.Contains("> sound tong", screens[2]);
-        Assert.Contains("text SpeedLabel \"0\"", screens[2]);
-        Assert.DoesNotContain("camera Intro", screens[3]);
-        Assert.DoesNotContain("text SpeedLabel \"0\"", screens[3]);
-        Assert.Contains("Throttle: 100%", screens[3]);
-        Assert.Contains("animation PlayerRider RIDING LEFT 0.7 RIGHT -0.7", screens[3]);
+        Assert.Contains("Windmill[windmill] ", screens[0]);
+        Assert.Contains("Windmill[windmill](upside down)", screens[1]);
+        Assert.Contains("image Countdown twoNumber", screens[2]);
+        Assert.Contains("> sound ting", screens[2]);
+        Assert.Contains("image Countdown go", screens[3]);
+        Assert.Contains("> sound tong", screens[3]);
+        Assert.Contains("text SpeedLabel \"0\"", screens[3]);
+        Assert.DoesNotContain("camera Intro", screens[4]);
+        Assert.DoesNotContain("text SpeedLabel \"0\"", screens[4]);
+        Assert.Contains("Throttle: 100%", screens[4]);
+        Assert.Contains("animation PlayerRider RIDING LEFT 0.7 RIGHT -0.7", screens[4]);
     }
 
     [Fact]
