@@ -73,7 +73,11 @@ public class RaceTests
     [Fact]
     public void FinishingLastWithoutTheCrashBonusLoses()
     {
-        var screens = Screens(Play.Run(null, Commands(ToLevel1(), new[] { "wait 5.5", "press 512 600", "wait 14", "release 512 600", "wait 10" }, Finish)));
+        var fifth = new[] { "wait 5.5", "press 512 600", "wait 14", "release 512 600", "wait 10" };
+        var screens = Screens(Play.Run(null, Commands(ToLevel1(), fifth, Finish)));
+        var passedBefore = Screens(Play.Run("{\"FlagForFirstTime\":1,\"Mission-1\":1,\"Mission-2\":1,\"bestTime_1\":1300,\"SelectedLevel\":1}",
+            Commands(new[] { "wait 40" }, ToLevel1(), fifth, Finish)));
+        Assert.Contains("text TimeTaken \"Time Taken: 00:19:76\"\ntext BestTime \"Best Time: 00:13:00\"", passedBefore[0]);
         Assert.Contains("text Heading \"-YOU LOSE-\"", screens[0]);
         Assert.Contains("text Description \"Try Again You can do it !\"", screens[0]);
         Assert.Contains("text ProgressAlert \"Remaining 100% to complete level with crash bonus.\"", screens[0]);

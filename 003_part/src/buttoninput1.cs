@@ -164,6 +164,7 @@ public void CheckCrashScore()
 			Monitor.unlockedWithBonus = 1;
 		}
 
+		Monitor.timeTaken = UnityBuiltins.parseInt(Time.time * 100) - Monitor.timeTaken;
 		this.writeStats();
 		StartCoroutine_Auto(wait1());
 	}
