@@ -83,7 +83,7 @@ namespace UnityEngine
         public float mass = 1;
         public bool isKinematic;
 
-        public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / Math.Max(mass, 1e-4f) * 0.02f; }
+        public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / Math.Max(mass, 1e-4f) * Time.fixedDeltaTime; }
         public void AddRelativeForce(Vector3 force) => AddForce(transform.rotation * force);
         public void WakeUp() { }
         internal void Move(float dt) { if (!isKinematic) transform.position += velocity * dt; }
