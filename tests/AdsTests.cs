@@ -13,7 +13,7 @@ public class AdsTests
     [Fact]
     public void ABannerAtStartAndInterstitialsOnPauseAndWallCrash()
     {
-        var screens = Screens(Play.Run(null, Commands(new[] { "frames 2", "screen" }, ToLevel1().Skip(1).ToArray(), new[] { "wait 7", Pause, "frames 2", "screen", "click 512 484", "hit Player LeftWall", "wait 4", "screen" })));
+        var screens = Screens(Play.Run("{\"DeadCount\":2}", Commands(new[] { "frames 2", "screen" }, ToLevel1().Skip(1).ToArray(), new[] { "wait 7", Pause, "frames 2", "screen", "click 512 484", "hit Player LeftWall", "wait 4", "screen" })));
         Assert.Contains("banner ad at LowerCenter", screens[0]);
         Assert.Contains("> ad banner shown at LowerCenter", screens[0]);
         Assert.Contains("> ad interstitial shown", screens[1]);

@@ -16,7 +16,7 @@ public class CrashTests
         Assert.Contains("Player[blast,playerTyre]", screens[0]);
         Assert.Contains("Explosion(Clone)", screens[0]);
         Assert.Contains("> sound crash", screens[0]);
-        Assert.Contains("> ad interstitial shown", screens[0]);
+        Assert.DoesNotContain("> ad interstitial shown", screens[0]);
         Assert.Contains("text Crashes \"1\"", screens[0]);
         Assert.Contains("image CrashPanel", screens[0]);
         Assert.DoesNotContain("> ", screens[1]);

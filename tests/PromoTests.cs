@@ -18,7 +18,7 @@ public class PromoTests
     [Fact]
     public void TheBannerShowsThePromotedAppAndAClickOpensItsStorePageOnce()
     {
-        var screens = Screens(Play.RunSet(new[] { ("DEVICE_ID", "test-device-1") }, "frames 60", "screen", Banner, Banner, "frames 10", "screen"));
+        var screens = Screens(Play.RunSet(new[] { ("DEVICE_ID", "test-device-1") }, "frames 60", "screen", Banner, Banner, "frames 10", "screen", "prefs"));
         Assert.Contains("> promotion server: device testdevice1 registered for com_DOT_example_DOT_bikeracing", screens[0]);
         Assert.Matches("image PromoLandscape http://127.0.0.1:\\d+/images/monstertrucks.gif \\(692, 30.7, 300, 66.7\\)", screens[0]);
         Assert.Contains("button PromoLandscapeButton", screens[0]);
@@ -27,6 +27,7 @@ public class PromoTests
         Assert.Contains("> promotion server: clickcount for com_DOT_example_DOT_monstertrucks is 1", screens[1]);
         Assert.Contains("> promotion server: conversioncount for com_DOT_example_DOT_monstertrucks is 1", screens[1]);
         Assert.DoesNotContain("is 2", screens[1]);
+        Assert.Contains("savedURLPlayerPref = https://play.google.com/store/apps/details?id=com.example.monstertrucks", screens[1]);
     }
 
     [Fact]
@@ -36,6 +37,9 @@ public class PromoTests
         Assert.Matches("image PromoPortrait http://127.0.0.1:\\d+/images/kart.png \\(742, 14, 200, 100\\)", screen);
         Assert.Contains("button PromoPortraitButton", screen);
         Assert.DoesNotContain("PromoLandscape", screen);
+        // The last of the category's apps can be picked too: with this seed, the portrait PNG.
+        var last = Play.RunSet(new[] { ("RANDOM_SEED", "2") }, "frames 60", "screen");
+        Assert.Matches("image PromoPortrait http://127.0.0.1:\\d+/images/citydrift.png \\(742, 14, 200, 100\\)", last);
     }
 
     [Fact]

@@ -42,9 +42,9 @@ public class AppPromoButton : MonoBehaviour
 
 	private string savePath;
 	private bool isAdEnabled;
-	string savedURLPlayerPref;
+	string savedURLPlayerPref = "savedURLPlayerPref";
 	public bool isPortrait;
-	Transform currentTransform;
+	Vector3 currentPosition;
 	public string imageURL;
 	public int PromoAppDetailsIndex1 = 0;
 	public static string[] splittedAppIDsArray;
@@ -106,7 +106,7 @@ public class AppPromoButton : MonoBehaviour
 			portraitButton.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x / 3, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y);
 			LandScapeButton.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
 
-			currentTransform = this.gameObject.transform;
+			currentPosition = this.gameObject.transform.position;
 			this.gameObject.transform.position = new Vector3 (3453, 3453, 3455);
 
 
@@ -175,7 +175,7 @@ public class AppPromoButton : MonoBehaviour
 				RimagePortrait.texture = texture;
 				RimageLandScape.texture = texture;
 
-				this.gameObject.transform.position = currentTransform.position;
+				this.gameObject.transform.position = currentPosition;
 				if (!isPortrait) {
 					portraitButton.SetActive (false);
 					LandScapeButton.SetActive (true);
@@ -375,11 +375,12 @@ public class AppPromoButton : MonoBehaviour
 					int i = 0;
 					foreach (string appID in splittedAppIDsArray) {
 						// Drops entries that are exactly a newline. Each removal shifts later
-						// entries left while the index keeps counting up.
+						// entries left, so the index steps back with them.
 						if (appID == "\n") {
 							List<string> tmp = new List<string> (splittedAppIDsArray);
 							tmp.RemoveAt (i);
 							splittedAppIDsArray = tmp.ToArray ();
+							i--;
 
 						}
 						i++;
@@ -391,7 +392,7 @@ public class AppPromoButton : MonoBehaviour
 
 				// Picks a random index into the shared list of promoted app IDs; Random.Range with
 				// int arguments excludes its upper bound.
-				int i = UnityEngine.Random.Range (0, splittedAppIDsArray.Length - 1);
+				int i = UnityEngine.Random.Range (0, splittedAppIDsArray.Length);
 				ClickedAppID = splittedAppIDsArray [i];
 				
 				// The chosen ID is removed only while more than one remains, so later picks in
@@ -449,6 +450,7 @@ public class AppPromoButton : MonoBehaviour
 		yield return www;
 		if (www.error != null) {
 		} else {
+				PlayerPrefs.SetInt (IsDeviceRegistered, 1);
 				StartCoroutine (GetIsAdEnabled (adNumber));
 
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class CrashSound : MonoBehaviour {
 
@@ -19,8 +20,11 @@ public class CrashSound : MonoBehaviour {
 		transform.GetComponent<Camera>().renderingPath = RenderingPath.Forward;
 	}
 
-	void    Start()
+	IEnumerator    Start()
 	{
+		// An Essential level asked for in Awake is only there once the frame ends.
+		while(Monitor.delegateObject == null)
+			yield return null;
 		Monitor.delegateObject._audio = gameObject.AddComponent("AudioSource") as AudioSource;
 		Monitor.delegateObject._audio.volume = 1.0f;
 		Monitor.delegateObject._audio.rolloffMode = AudioRolloffMode.Linear;

@@ -26,8 +26,8 @@ public class EnemyHitWalls : MonoBehaviour
 	{
 		if(hit.gameObject.tag =="killer" || hit.gameObject.tag =="SideWalls")
 		{
-			// Only wall hits during state 0 count. Later hits do nothing.
-			if(Constant_Init.gameState == 0) // START
+			// Only wall hits during state 0 count, once until the car respawns. Later hits do nothing.
+			if(Constant_Init.gameState == 0 && !enemy_gotHit) // START
 			{
 				animControllerScript.gameObject.SetActive(false);
 				animControllerScript.animation.enabled = false;

@@ -144,13 +144,15 @@ public class HitWalls : MonoBehaviour
                     // the ad covers it.
                     float delayTime = GoogleMobileAd.IsInterstitialReady ? 1.5f : 0;
                     yield return new WaitForSeconds(delayTime);
-                    deadCount ++;
                     // gameStatus -100 marks that the crash screen and ad were already handled for
                     // this death.
                     if (Monitor.gameStatus != -100)
                     {
+                        deadCount ++;
                         Monitor.delegateObject.gameObject.SetActive(false);
-                        JCBridge.LaunchAdInterstitial();
+                        // Level 1 holds the interstitial back as PlayerDead does.
+                        if (PlayerPrefs.GetInt("SelectedLevel") != 1 || deadCount > MAX_DEAD_COUNT)
+                            JCBridge.LaunchAdInterstitial();
                         Monitor.delegateObject.gameObject.SetActive(true);
                         Monitor.gameStatus = -100;
                     }
@@ -173,7 +175,7 @@ public class HitWalls : MonoBehaviour
             float plrSize = 0f;
             if( hitwalls!=null && hitwalls.Car!=null )
             {
-                oppSize = hitwalls.renderer.bounds.size.z/2f;
+                oppSize = hitwalls.Car.renderer.bounds.size.z/2f;
             }
             RespawnPlayer respawnPlr = GetComponent<RespawnPlayer>();
 
@@ -273,7 +275,7 @@ public class HitWalls : MonoBehaviour
             float plrSize = 0f;
             if( hitwalls!=null && hitwalls.Car!=null )
             {
-                oppSize = hitwalls.renderer.bounds.size.z/2f;
+                oppSize = hitwalls.Car.renderer.bounds.size.z/2f;
             }
             RespawnPlayer respawnPlr = GetComponent<RespawnPlayer>();
 

@@ -132,7 +132,7 @@ public class HitWayPoint : MonoBehaviour
 		// Push grows with car speed; factor 0.4 at speed 50 gives force 20 away from the car, plus
 		// a random 3 to 5 upward.
 		float _time = carController.CurrentSpeed * speed;
-		Vector3 pos = transform.position - hit.transform.position ;
+		Vector3 pos = hit.transform.position - transform.position ;
 		pos = pos.normalized;   
 
 		hit.rigidbody.AddForce(pos * _time );
@@ -140,9 +140,10 @@ public class HitWayPoint : MonoBehaviour
 
 		if(hit.gameObject.GetComponent<DestroyItem>()==null)
 		{ 
-			hit.gameObject.AddComponent<DestroyItem>().playerHit=1;
+			hit.gameObject.AddComponent<DestroyItem>();
 
 		}
+		hit.gameObject.GetComponent<DestroyItem>().playerHit=1;
 	}
 	
 	/// <summary>
