@@ -241,7 +241,9 @@ public static partial class Scenes
     static void Back()
     {
         var back = Legacy("Back", 20, 660, 100, 70, "back");
-        back.gameObject.AddComponent<HelpBack>().textureGlow = Tex("backGlow");
+        var help = back.gameObject.AddComponent<HelpBack>();
+        help.textureNormal = (Texture2D)back.texture;
+        help.textureGlow = Tex("backGlow");
         back.gameObject.AddComponent<ZoomingGUIButtons>();
     }
 

@@ -107,8 +107,10 @@ public class MenuTests
     [Fact]
     public void PlayShowsTheLoadingImageThenTheLevelMap()
     {
-        string output = Play.Run(null, "frames 2", Play_, "screen", "frames 1", "screen");
-        var parts = output.Split("scene ");
+        string output = Play.Run(null, "frames 2", "press 512 504", "release 700 300", "frames 2", "screen", Play_, "screen", "frames 1", "screen");
+        var parts = output.Split("scene ").Skip(1).ToArray();
+        Assert.Contains("image Play play (", parts[0]);
+        Assert.DoesNotContain("LoadingImage", parts[0]);
         Assert.Contains("image LoadingImage loading", parts[1]);
         Assert.Contains("text LoadingText \"Loading...\"", parts[1]);
         Assert.StartsWith("AreaScene", parts[2]);

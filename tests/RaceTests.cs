@@ -43,6 +43,7 @@ public class RaceTests
         Assert.DoesNotContain("text PositionLabel \"Pos: 1 / 5\"", screens[0]);
         Assert.Contains("text PositionLabel \"Pos: 1 / 5\"", screens[1]);
         Assert.Contains("text NumberOne \"", screens[1]);
+        Assert.DoesNotContain("text NumberOne \"0:0 \"", screens[1]);
         var marker = screens[1].Split('\n').First(l => l.StartsWith("image PlayerMarker"));
         Assert.NotEqual(marker, screens[0].Split('\n').First(l => l.StartsWith("image PlayerMarker")));
     }

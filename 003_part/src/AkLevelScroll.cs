@@ -34,6 +34,7 @@ public class AkLevelScroll : MonoBehaviour
 	private Vector2	scrollingDirection;
 	private Vector2 currentPoint;
 	private Vector2	previousPoint;
+	private Vector2	pressPoint;
 	
 	public Color progressbarColorOuter;
 	public Color progressbarColorInner;
@@ -211,7 +212,7 @@ public class AkLevelScroll : MonoBehaviour
 						
 						if(Monitor.currentProgress > PlayerPrefs.GetInt("prevBarScore"))
 						{
-							if(PlayerPrefs.GetInt("highestAlreadyUnlock") +1 ==  selectedLevel && PlayerPrefs.GetInt("Mission-"+(selectedLevel+1), 0) <=0)
+							if(PlayerPrefs.GetInt("highestAlreadyUnlock") +1 ==  selectedLevel+1 && PlayerPrefs.GetInt("Mission-"+(selectedLevel+2), 0) <=0)
 								PlayerPrefs.SetInt("prevBarScore", Monitor.currentProgress);
 							Monitor.prevBarScore = Monitor.currentProgress; 
 						}
@@ -227,7 +228,7 @@ public class AkLevelScroll : MonoBehaviour
 							print("reset"); 
 						}
 					}  
-					if(  i == highestAlreadyUnlock )
+					else if(  i == highestAlreadyUnlock )
 					{
 					 	print("highest "+i);
 						StartCoroutine( Progressbar(goImage,i, prevBarValue, Monitor.prevBarScore/Monitor.HitToUnlockLevel ,false));
@@ -501,6 +502,7 @@ public class AkLevelScroll : MonoBehaviour
 			isTouched = 1;
 			currentPoint= new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 			previousPoint= new Vector2(Input.mousePosition.x, Input.mousePosition.y); 
+			pressPoint = previousPoint;
 			for(int i=0; i<imagesArray.Length; i++ )           
 			{                                                                           
 				// The hit box is the card's half-size footprint scaled by its own and its parent's
@@ -528,7 +530,7 @@ public class AkLevelScroll : MonoBehaviour
 			isTouched = 0 ;
 			// A press counts as a tap only if the pointer did not move between press and release.
 			// Drags never open a level.
-			if(currentPoint == previousPoint ) 
+			if(currentPoint == pressPoint ) 
 			{
 				for(int i=0; i<imagesArray.Length; i++ )           
 				{                                                                           

@@ -26,9 +26,10 @@ public class ButtonListener : MonoBehaviour {
 	protected Texture buttonEnter,buttonDown,buttonHold,buttonClicked,buttonUp,buttonExit;
 	/// <summary>
 	/// isSelected means held this frame. wasSelected stays set until release, so OnButtonUp fires
-	/// even after the finger slides off. isRecting is this frame's hit result.
+	/// even after the finger slides off; selectedFinger is the touch that took the button, whose end
+	/// alone fires it. isRecting is this frame's hit result.
 	/// </summary>
-	int heldStatus,isRecting,isSelected,wasSelected;
+	int heldStatus,isRecting,isSelected,wasSelected,selectedFinger;
 	[NonSerialized]
 	public static int isSomeoneSelected;
 	int mouseStatus;
@@ -105,6 +106,7 @@ public class ButtonListener : MonoBehaviour {
 						if(arect.Contains(new Vector2(position.x,position.y))){
 							isRecting = 1;
 							isSomeoneSelected = 1;
+							selectedFinger = currTouch.fingerId;
 							OnButtonDown();
 							if(buttonDown != null)
 								rawImageComponent.texture = buttonDown;
@@ -120,13 +122,14 @@ public class ButtonListener : MonoBehaviour {
 					if(currTouch.phase == TouchPhase.Moved){
 						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
 							isRecting = 1;
+							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
 							if(buttonEnter != null)
 								rawImageComponent.texture = buttonEnter;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Ended){
-						if(wasSelected==1){
+						if(wasSelected==1 && currTouch.fingerId==selectedFinger){
 							OnButtonUp();
 							wasSelected = 0;
 							if(buttonUp != null)
@@ -149,7 +152,7 @@ public class ButtonListener : MonoBehaviour {
 						}
 					}
 					if(currTouch.phase == TouchPhase.Canceled){
-						if(wasSelected==1){
+						if(wasSelected==1 && currTouch.fingerId==selectedFinger){
 							OnButtonUp();
 							wasSelected = 0;
 							if(buttonUp != null)
@@ -184,6 +187,7 @@ public class ButtonListener : MonoBehaviour {
 						if(arect.Contains(new Vector2(position.x,position.y))){
 							isRecting = 1;
 							isSomeoneSelected = 1;
+							selectedFinger = currTouch.fingerId;
 							OnButtonDown();
 							if(buttonDown != null)
 								rawImageComponent.texture = buttonDown;
@@ -197,13 +201,14 @@ public class ButtonListener : MonoBehaviour {
 					if(currTouch.phase == TouchPhase.Moved){
 						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
 							isRecting = 1;
+							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
 							if(buttonEnter != null)
 								rawImageComponent.texture = buttonEnter;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Ended){
-						if(wasSelected==1){
+						if(wasSelected==1 && currTouch.fingerId==selectedFinger){
 							OnButtonUp();
 							wasSelected = 0;
 							if(buttonUp != null)
@@ -224,7 +229,7 @@ public class ButtonListener : MonoBehaviour {
 						}
 					}
 					if(currTouch.phase == TouchPhase.Canceled){
-						if(wasSelected==1){
+						if(wasSelected==1 && currTouch.fingerId==selectedFinger){
 							OnButtonUp();
 							wasSelected = 0;
 							if(buttonUp != null)
@@ -259,6 +264,7 @@ public class ButtonListener : MonoBehaviour {
 						if(arect.Contains(new Vector2(position.x,position.y))){
 							isRecting = 1;
 							isSomeoneSelected = 1;
+							selectedFinger = currTouch.fingerId;
 							OnButtonDown();
 							if(buttonDown != null)
 								rawImageComponent.texture = buttonDown;
@@ -272,13 +278,14 @@ public class ButtonListener : MonoBehaviour {
 					if(currTouch.phase == TouchPhase.Moved){
 						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
 							isRecting = 1;
+							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
 							if(buttonEnter != null)
 								rawImageComponent.texture = buttonEnter;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Ended){
-						if(wasSelected==1){
+						if(wasSelected==1 && currTouch.fingerId==selectedFinger){
 							OnButtonUp();
 							wasSelected = 0;
 							if(buttonUp != null)
@@ -299,7 +306,7 @@ public class ButtonListener : MonoBehaviour {
 						}
 					}
 					if(currTouch.phase == TouchPhase.Canceled){
-						if(wasSelected==1){
+						if(wasSelected==1 && currTouch.fingerId==selectedFinger){
 							OnButtonUp();
 							wasSelected = 0;
 							if(buttonUp != null)
@@ -342,10 +349,11 @@ public class ButtonListener : MonoBehaviour {
 						rawImageComponent.texture = buttonDown;
 				}
 			}
-			// On release, isRecting is cleared before the shared block, so a click does not also
-			// fire OnButtonExit.
+			// On release, isRecting is cleared before the shared block: a release off the button
+			// ends the hold with OnButtonExit, and a click, which clears isSelected, does not.
 			if(Input.GetButtonUp("Fire1")){
 				mouseStatus = 0;
+				isRecting = 0;
 				if(wasSelected==1){
 					OnButtonUp();
 					wasSelected = 0;

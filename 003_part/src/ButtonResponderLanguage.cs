@@ -17,8 +17,9 @@ public class ButtonResponderLanguage : ButtonListener
 
     public override void OnStart()
     {
-        // Moves the highlight to whichever language button matches the saved choice.
-        if (PlayerPrefs.GetInt("SelectedLang") == buttonNumber)
+        // Moves the highlight to whichever language button matches the saved choice, or with none
+        // saved the language in use.
+        if (PlayerPrefs.GetInt("SelectedLang", Constant_Init.SelectLanguage) == buttonNumber)
         {
             GlowButton.position = transform.position;
             textComponent.text = ConstantStrings.selectLanguage;

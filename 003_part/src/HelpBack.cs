@@ -5,11 +5,7 @@ using System;
 public class HelpBack : MonoBehaviour
 {
 
-	/// <summary>
-	/// This field is never assigned in the code shown, so OnMouseUp sets the texture to whatever it
-	/// holds.
-	/// </summary>
-	private Texture2D textureNormal;
+	public Texture2D textureNormal;
 	public Texture2D textureGlow;
 
  	public void OnMouseDown()

@@ -46,10 +46,11 @@ bool a = true;
 		PlayerPrefs . SetInt ( "effects" , 1 );
    }
 
-	// Destroy only takes effect at the end of the frame, so the lines below still run on the
-	// duplicate and repoint @delegate to it.
+	// Destroy only takes effect at the end of the frame, so the duplicate returns at once and
+	// leaves @delegate on the first instance.
 	if ((isCreated == a)) {
 		Destroy ( transform . gameObject );
+		return;
 	}
 
 	@delegate = this;
