@@ -68,7 +68,7 @@ public class Constant_Strings_Italian : MonoBehaviour {
 	public string MAIN_MENU = "Schermata \nPrincipale";
 	public string PAUSED = "In pausa";
 	public string SPEED = "Velocità";
-	public string KM_HR = "cm/ora";
+	public string KM_HR = "km/ora";
 	/// <summary>
 	/// This empty value is copied like the others, clearing any position label an earlier language
 	/// set.

@@ -422,7 +422,7 @@ public class ConstantStrings : MonoBehaviour
                 return;
             else if(str=="fr" || str=="fr-fr"  || str=="fr-ca" || str=="fr-ch" || str=="fr-lu" || str=="fr-be"  ){
                 Constant_Init.SelectLanguage = 1;}
-            else if(str=="de-de" || str=="de-at"|| str=="de-li" ||str=="de-lu"||str=="de-ch" ){
+            else if(str=="de" || str=="de-de" || str=="de-at"|| str=="de-li" ||str=="de-lu"||str=="de-ch" ){
                 Constant_Init.SelectLanguage = 2;}
                     else if(str=="da" ){
                         Constant_Init.SelectLanguage = 3;}
