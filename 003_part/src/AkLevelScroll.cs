@@ -212,7 +212,7 @@ public class AkLevelScroll : MonoBehaviour
 						
 						if(Monitor.currentProgress > PlayerPrefs.GetInt("prevBarScore"))
 						{
-							if(PlayerPrefs.GetInt("highestAlreadyUnlock") +1 ==  selectedLevel+1 && PlayerPrefs.GetInt("Mission-"+(selectedLevel+2), 0) <=0)
+							if(PlayerPrefs.GetInt("highestAlreadyUnlock") ==  selectedLevel && PlayerPrefs.GetInt("Mission-"+(selectedLevel+2), 0) <=0)
 								PlayerPrefs.SetInt("prevBarScore", Monitor.currentProgress);
 							Monitor.prevBarScore = Monitor.currentProgress; 
 						}

@@ -362,7 +362,6 @@ public class ButtonListener : MonoBehaviour {
 				}
 				if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
 					isSelected = 0;
-					isRecting = 0;
 					if(scaleOnHold==scaleExpected){
 						iTween.Stop(gameObject);
 						iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
