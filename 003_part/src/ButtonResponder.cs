@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// A single inspector-set buttonNumber selects behaviour in every handler, so the same number must

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Editor helper for laying out tracks: drops a named waypoint at this object's position every
@@ -36,11 +34,11 @@ public void Update()
 		// Pads names to three digits so they sort in order; counts of 0 or of 1000 and above keep
 		// the prefab's name.
 		if (count > 0 && count < 10) {
-			temp.transform.name = RuntimeServices.op_Addition("Waypoint_00", count);
+			temp.transform.name = "Waypoint_00" + count;
 		} else if (count > 9 && count < 100) {
-			temp.transform.name = RuntimeServices.op_Addition("Waypoint_0", count);
+			temp.transform.name = "Waypoint_0" + count;
 		} else if (count > 99 && count < 1000) {
-			temp.transform.name = RuntimeServices.op_Addition("Waypoint_", count);
+			temp.transform.name = "Waypoint_" + count;
 		}
 
 		count++;

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class buttoninput1 : MonoBehaviour
@@ -54,7 +52,7 @@ public void Start()
 
 public void setLabelText()
 {
-	laplabel.text = ((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConstantStrings.POSITION, ": "), Constant_Init.playerPosition), " / "), Constant_Init.noOfCars)));
+	laplabel.text = ConstantStrings.POSITION + ": " + Constant_Init.playerPosition + " / " + Constant_Init.noOfCars;
 	speedlabel.text = (" 0");
 	KMHR_Constant_label.text = (ConstantStrings.KM_HR);
 }
@@ -83,8 +81,8 @@ public void LateUpdate()
 		Monitor.gameStatus = 2;
 	}
 
-	laplabel.text = ((RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(ConstantStrings.POSITION, ": "), Constant_Init.playerPosition), " / "), Constant_Init.noOfCars)));
-	speedlabel.text = (RuntimeServices.op_Addition(string.Empty, Constant_Init.playerCarSpeed));
+	laplabel.text = ConstantStrings.POSITION + ": " + Constant_Init.playerPosition + " / " + Constant_Init.noOfCars;
+	speedlabel.text = string.Empty + Constant_Init.playerCarSpeed;
 
 	if (prevPlayerPosition != 100) {
 		// A smaller number is a better place; each climb may count one overtake, and a drop only
@@ -100,7 +98,7 @@ public void LateUpdate()
 
 		if (Constant_Init.playerPosition == 1) {
 			Monitor.numberOneTime = (Monitor.numberOneTime) + (Time.deltaTime);
-			Monitor.currentNumberOneSecondsCount = UnityBuiltins.parseInt(((Monitor.numberOneTime) * (1000)));
+			Monitor.currentNumberOneSecondsCount = (int) (Monitor.numberOneTime * 1000);
 		}
 	}
 
@@ -120,20 +118,20 @@ public void LateUpdate()
 
 public void CheckCrashScore()
 {
-	print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("crash ", Monitor.currentCrashCount), " t "), Monitor.HitToUnlockLevel));
+	print("crash " + Monitor.currentCrashCount + " t " + Monitor.HitToUnlockLevel);
 
 	double currentProgress = Monitor.HitCount;
 
-	print(RuntimeServices.op_Addition("currentProgress ", currentProgress));
+	print("currentProgress " + currentProgress);
 
 	currentProgress = currentProgress < 0 ? 0 : currentProgress;
 
-	print(RuntimeServices.op_Addition("pBV ", Monitor.prevBarScore));
+	print("pBV " + Monitor.prevBarScore);
 
 	Monitor.currentProgress = (int) currentProgress;
-	print(RuntimeServices.op_Addition("CPP ", Monitor.currentProgress));
+	print("CPP " + Monitor.currentProgress);
 
-	print(RuntimeServices.op_Addition("pBV ", Monitor.prevBarScore));
+	print("pBV " + Monitor.prevBarScore);
 
 	// Reaching the hit target counts as a finish: it unlocks the next level and then runs the same
 	// path as gameState 1.
@@ -143,28 +141,28 @@ public void CheckCrashScore()
 
 		// Levels at 30 and above never record NewLevelUnlocked, yet their Mission- key is still
 		// set below.
-		if (((PlayerPrefs.GetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1)) == 0) && (Constant_Init.LevelSelection < 30))) {
+		if (((PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 0) && (Constant_Init.LevelSelection < 30))) {
 			PlayerPrefs.SetInt("NewLevelUnlocked", Constant_Init.LevelSelection);
-			print(RuntimeServices.op_Addition("LevelUnlockedNew ", PlayerPrefs.GetInt("NewLevelUnlocked")));
+			print("LevelUnlockedNew " + PlayerPrefs.GetInt("NewLevelUnlocked"));
 		}
 
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1)) <= 0) {
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1), 1);
+		if (PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) <= 0) {
+			PlayerPrefs.SetInt("Mission-" + (Constant_Init.LevelSelection + 1), 1);
 			Monitor.freshUnlocked = Constant_Init.LevelSelection;
 		}
 
-		print(RuntimeServices.op_Addition("Level: Unlocked ", Constant_Init.LevelSelection));
+		print("Level: Unlocked " + Constant_Init.LevelSelection);
 
 		Constant_Init.gameState = 1;
 		nextLevelButton.gameObject.SetActive(true);
 		this.writeStats();
 		StartCoroutine_Auto(wait());
 	} else {
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1)) == 1) {
+		if (PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 1) {
 			Monitor.unlockedWithBonus = 1;
 		}
 
-		Monitor.timeTaken = UnityBuiltins.parseInt(Time.time * 100) - Monitor.timeTaken;
+		Monitor.timeTaken = (int) (Time.time * 100) - Monitor.timeTaken;
 		this.writeStats();
 		StartCoroutine_Auto(wait1());
 	}
@@ -178,7 +176,7 @@ public IEnumerator incrementOvertake()
 		incrementOvertakeFlag = 1;
 
 		Monitor.currentOvertakesCount = Monitor.overtakeCount;
-		yield return new WaitForSeconds(Convert.ToSingle(3));
+		yield return new WaitForSeconds(3);
 		incrementOvertakeFlag = 0;
 	}
 }
@@ -207,84 +205,84 @@ public IEnumerator wait()
 	if (Constant_Init.playerPosition == 1) {
 		// Stars only ever go up: first place gives 3, second 2, third 1, and a worse result never
 		// lowers a saved count.
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("stars_", Constant_Init.LevelSelection)) < 3) {
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("stars_", Constant_Init.LevelSelection), 3);
+		if (PlayerPrefs.GetInt("stars_" + Constant_Init.LevelSelection) < 3) {
+			PlayerPrefs.SetInt("stars_" + Constant_Init.LevelSelection, 3);
 		}
 	} else if (Constant_Init.playerPosition == 2) {
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("stars_", Constant_Init.LevelSelection)) < 2) {
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("stars_", Constant_Init.LevelSelection), 2);
+		if (PlayerPrefs.GetInt("stars_" + Constant_Init.LevelSelection) < 2) {
+			PlayerPrefs.SetInt("stars_" + Constant_Init.LevelSelection, 2);
 		}
 	} else if (Constant_Init.playerPosition == 3) {
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("stars_", Constant_Init.LevelSelection)) < 1) {
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("stars_", Constant_Init.LevelSelection), 1);
+		if (PlayerPrefs.GetInt("stars_" + Constant_Init.LevelSelection) < 1) {
+			PlayerPrefs.SetInt("stars_" + Constant_Init.LevelSelection, 1);
 		}
 	}
 
 	// Times are in hundredths of a second: a start at Time.time 12.34 (1234) and a finish at 95.67
 	// (9567) give 8333.
-	Monitor.timeTaken = UnityBuiltins.parseInt(Time.time * 100) - Monitor.timeTaken;
+	Monitor.timeTaken = (int) (Time.time * 100) - Monitor.timeTaken;
 	// A stored 0 means no best time yet, so any time replaces it.
-	if ((PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestTime_", Constant_Init.LevelSelection)) > Monitor.timeTaken || PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestTime_", Constant_Init.LevelSelection)) == 0)) {
-		Monitor.prevTimeTaken = PlayerPrefs.GetInt(RuntimeServices.op_Addition("bestTime_", Constant_Init.LevelSelection));
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition("bestTime_", Constant_Init.LevelSelection), Monitor.timeTaken);
+	if ((PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection) > Monitor.timeTaken || PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection) == 0)) {
+		Monitor.prevTimeTaken = PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection);
+		PlayerPrefs.SetInt("bestTime_" + Constant_Init.LevelSelection, Monitor.timeTaken);
 	}
 
-	if (((PlayerPrefs.GetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1)) == 0) && (Constant_Init.LevelSelection < 30))) {
+	if (((PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 0) && (Constant_Init.LevelSelection < 30))) {
 		PlayerPrefs.SetInt("NewLevelUnlocked", Constant_Init.LevelSelection);
-		print(RuntimeServices.op_Addition("LevelUnlockedNew ", PlayerPrefs.GetInt("NewLevelUnlocked")));
+		print("LevelUnlockedNew " + PlayerPrefs.GetInt("NewLevelUnlocked"));
 	}
 
-	if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1)) <= 0) {
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition("Mission-", Constant_Init.LevelSelection + 1), 1);
+	if (PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) <= 0) {
+		PlayerPrefs.SetInt("Mission-" + (Constant_Init.LevelSelection + 1), 1);
 	}
 
-	print(RuntimeServices.op_Addition("Level: Unlocked ", Constant_Init.LevelSelection));
+	print("Level: Unlocked " + Constant_Init.LevelSelection);
 
 	nextLevelButton.gameObject.SetActive(true);
 
-	print(RuntimeServices.op_Addition("Level: ", Constant_Init.LevelSelection));
+	print("Level: " + Constant_Init.LevelSelection);
 
-	print(RuntimeServices.op_Addition("TimeTaken: ", Monitor.timeTaken));
+	print("TimeTaken: " + Monitor.timeTaken);
 
 	notExecuted = false;
 
 	Monitor.delegateObject.playParticleEffect(false, false);
 
-	yield return new WaitForSeconds(Convert.ToSingle(3));
+	yield return new WaitForSeconds(3);
 	// The 3 second delay holds the finish screen before gameStatus 21 is handed on.
 	Monitor.gameStatus = 21;
 }
 
 public IEnumerator wait1()
 {
-	yield return new WaitForSeconds(Convert.ToSingle(2));
+	yield return new WaitForSeconds(2);
 
 	print("Lose");
 	// gameStatus 23 is the lose state, set after a 2 second delay.
 	Monitor.gameStatus = 23;
-	print(RuntimeServices.op_Addition("print(Constant_Init.playerPosition); ", Constant_Init.playerPosition));
+	print("print(Constant_Init.playerPosition); " + Constant_Init.playerPosition);
 }
 
 public IEnumerator doSomeStuff()
 {
 	OneTwoThreeGo.enabled = true;
 	OneTwoThreeGo.texture = oneNumber;
-	yield return new WaitForSeconds(Convert.ToSingle(2));
+	yield return new WaitForSeconds(2);
 	OneTwoThreeGo.texture = twoNumber;
 	MusicPlayingScript.source.PlayOneShot(ting);
-	yield return new WaitForSeconds(Convert.ToSingle(2));
+	yield return new WaitForSeconds(2);
 	OneTwoThreeGo.texture = threeNumber;
 	MusicPlayingScript.source.PlayOneShot(ting);
-	yield return new WaitForSeconds(Convert.ToSingle(1));
+	yield return new WaitForSeconds(1);
 	// gameState 0 marks the race as running; positiontracker1 only recomputes positions while it
 	// holds.
 	Constant_Init.gameState = 0;
 	OneTwoThreeGo.texture = go;
 	// The race timer starts at GO, not at the start of the countdown.
-	Monitor.timeTaken = UnityBuiltins.parseInt(Time.time * 100);
+	Monitor.timeTaken = (int) (Time.time * 100);
 	Monitor.prevTimeTaken = 0;
 	MusicPlayingScript.source.PlayOneShot(tong);
-	yield return new WaitForSeconds(Convert.ToSingle(1));
+	yield return new WaitForSeconds(1);
 	OneTwoThreeGo.enabled = false;
 	Monitor.delegateObject.playParticleEffect(true, true);
 	// Setting a real position here turns on the overtake tracking in LateUpdate.

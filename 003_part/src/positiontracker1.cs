@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Race progress bar: moves one marker per car up the bar according to distance covered and ranks
@@ -74,7 +72,7 @@ public void Update()
 		// equal distance does not move the player up.
 		int tempPosition = Constant_Init.noOfCars;
 
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(Constant_Init.cPlayerDistanceCrossed); i++) {
+		for (int i = 0; i < Constant_Init.cPlayerDistanceCrossed.Length; i++) {
 			if (Constant_Init.cPlayerDistanceCrossed[i] == Constant_Init.playerDistanceCrossed) {
 				continue;
 			}
