@@ -38,7 +38,7 @@ public class AppPromoButton : MonoBehaviour
 	string defaultAppID = "com.example.promo.defaultapp";
 	public string ClickedAppID;
 	private string AppID;
-	string DeviceID_withouchSpecialChars;
+	string DeviceID_withoutSpecialChars;
 
 	private string savePath;
 	private bool isAdEnabled;
@@ -72,14 +72,14 @@ public class AppPromoButton : MonoBehaviour
 				string android_id = secure.CallStatic<string> ("getString", contentResolver, "android_id");
 				DeviceID = android_id;
 				// Strips every non-alphanumeric character, since the ID is sent as a query value.
-				DeviceID_withouchSpecialChars = System.Text.RegularExpressions.Regex.Replace (DeviceID, "[^0-9a-zA-Z]+", string.Empty);
+				DeviceID_withoutSpecialChars = System.Text.RegularExpressions.Regex.Replace (DeviceID, "[^0-9a-zA-Z]+", string.Empty);
 
 				BaseUrl = "https://promo-api.example/prod_Android/";
 				BaseUrlForApp = "https://play.google.com/store/apps/details?id=";
 				defaultAppID = "com.example.promo.defaultapp";
 			} else {
 				DeviceID = SystemInfo.deviceUniqueIdentifier;
-				DeviceID_withouchSpecialChars = System.Text.RegularExpressions.Regex.Replace (DeviceID, "[^0-9a-zA-Z]+", string.Empty);
+				DeviceID_withoutSpecialChars = System.Text.RegularExpressions.Regex.Replace (DeviceID, "[^0-9a-zA-Z]+", string.Empty);
 				BaseUrl = "https://promo-api-ios.example/prod/";
 				BaseUrlForApp = "https://itunes.apple.com/app/id";
 
@@ -98,13 +98,13 @@ public class AppPromoButton : MonoBehaviour
 			// The portrait image takes two thirds of the parent's width and its full height.
 			// Example: a 900x300 parent gives 600x300. The landscape sizes below take full width
 			// and two thirds of the height.
-			RimagePortrait.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x / 3, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y);
-			RimageLandScape.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
-			RimageLandScapeBackground.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
-			RimagePortraitBackground.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
+			RimagePortrait.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x - transform.parent.GetComponent<RectTransform> ().sizeDelta.x / 3, transform.parent.GetComponent<RectTransform> ().sizeDelta.y);
+			RimageLandScape.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x, transform.parent.GetComponent<RectTransform> ().sizeDelta.y - transform.parent.GetComponent<RectTransform> ().sizeDelta.y / 3);
+			RimageLandScapeBackground.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x, transform.parent.GetComponent<RectTransform> ().sizeDelta.y - transform.parent.GetComponent<RectTransform> ().sizeDelta.y / 3);
+			RimagePortraitBackground.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x, transform.parent.GetComponent<RectTransform> ().sizeDelta.y - transform.parent.GetComponent<RectTransform> ().sizeDelta.y / 3);
 
-			portraitButton.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x / 3, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y);
-			LandScapeButton.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
+			portraitButton.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x - transform.parent.GetComponent<RectTransform> ().sizeDelta.x / 3, transform.parent.GetComponent<RectTransform> ().sizeDelta.y);
+			LandScapeButton.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x, transform.parent.GetComponent<RectTransform> ().sizeDelta.y - transform.parent.GetComponent<RectTransform> ().sizeDelta.y / 3);
 
 			currentPosition = this.gameObject.transform.position;
 			this.gameObject.transform.position = new Vector3 (3453, 3453, 3455);
@@ -130,11 +130,10 @@ public class AppPromoButton : MonoBehaviour
 		Debug.Log (BaseUrl + "getisadenabledfromappid?AppID=" + AppID.Replace (".", "_DOT_"));
 		if (www.error != null) {
 		} else {
-			print (string.Empty + www.text.Replace ("\"", string.Empty));
-			string AdEnabled = www.text;
+			print (www.text.Replace ("\"", string.Empty));
 			// The raw response is compared with "1" as is, with quotes kept. Any other reply hides
 			// both buttons.
-			if (AdEnabled == "1") {
+			if (www.text == "1") {
 				StartCoroutine (GetCategoryIDFromAppID (AppID.Replace (".", "_DOT_"), index));
 				isAdEnabled = true;
 			} else {
@@ -164,7 +163,7 @@ public class AppPromoButton : MonoBehaviour
 			Texture2D texture = www.texture;
 
 
-			((RectTransform)transform).GetComponent<Animator> ().StartPlayback ();
+			GetComponent<Animator> ().StartPlayback ();
 			RimagePortrait.gameObject.SetActive (true);
 			RimageLandScape.gameObject.SetActive (true);
 			RimageLandScapeBackground.gameObject.SetActive (true);
@@ -187,11 +186,11 @@ public class AppPromoButton : MonoBehaviour
 					// GifReady does the same once a GIF has loaded.
 					this.gameObject.transform.parent.gameObject.SetActive (false);
 					this.gameObject.transform.parent.gameObject.SetActive (true);
-					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
+					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x, transform.parent.GetComponent<RectTransform> ().sizeDelta.y - transform.parent.GetComponent<RectTransform> ().sizeDelta.y / 3);
 
 				} else {
 					
-					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x / 3, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y);
+					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x - transform.parent.GetComponent<RectTransform> ().sizeDelta.x / 3, transform.parent.GetComponent<RectTransform> ().sizeDelta.y);
 					portraitButton.SetActive (true);
 					LandScapeButton.SetActive (false);
 					if (adReadyEvent != null) {
@@ -216,11 +215,11 @@ public class AppPromoButton : MonoBehaviour
 					// OnReady is subscribed after Init, so ready events raised inside Init are not
 					// seen by GifReady.
 					RimageLandScape.GetComponent<OldMoatGames.AnimatedGifPlayer> ().OnReady += GifReady;
-					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y / 3);
+					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x, transform.parent.GetComponent<RectTransform> ().sizeDelta.y - transform.parent.GetComponent<RectTransform> ().sizeDelta.y / 3);
 
 				} else {
 					isGifReady = true;
-					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x - ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.x / 3, ((RectTransform)transform.parent).GetComponent<RectTransform> ().sizeDelta.y);
+					this.gameObject.GetComponent<RectTransform> ().sizeDelta = new Vector2 (transform.parent.GetComponent<RectTransform> ().sizeDelta.x - transform.parent.GetComponent<RectTransform> ().sizeDelta.x / 3, transform.parent.GetComponent<RectTransform> ().sizeDelta.y);
 					portraitButton.SetActive (true);
 					LandScapeButton.SetActive (false);
 
@@ -249,7 +248,7 @@ public class AppPromoButton : MonoBehaviour
 		yield return www;
 		if (www.error != null) {
 		} else {
-			print (string.Empty + www.text.Replace ("\"", string.Empty));
+			print (www.text.Replace ("\"", string.Empty));
 
 			string CategoryID = www.text.Replace ("\"", string.Empty);
 			StartCoroutine (GetAllAppIDsFromDeviceID (CategoryID));
@@ -301,7 +300,7 @@ public class AppPromoButton : MonoBehaviour
 			"&PromoAppID=" +
 			ClickedAppID.Replace (".", "_DOT_") +
 			"&DeviceID=" +
-			DeviceID_withouchSpecialChars + string.Empty);
+			DeviceID_withoutSpecialChars);
 		yield return www;
 		if (www.error != null) {
 		} else {
@@ -318,7 +317,7 @@ public class AppPromoButton : MonoBehaviour
 			"&PromoAppID=" +
 			ClickedAppID.Replace (".", "_DOT_") +
 			"&DeviceID=" +
-			DeviceID_withouchSpecialChars);
+			DeviceID_withoutSpecialChars);
 		yield return www;
 		if (www.error != null) {
 			// Both outcomes clear the flag, so another click is accepted only after this request
@@ -338,7 +337,7 @@ public class AppPromoButton : MonoBehaviour
 			"&PromoAppID=" +
 			ClickedAppID.Replace (".", "_DOT_") +
 			"&DeviceID=" +
-			DeviceID_withouchSpecialChars);
+			DeviceID_withoutSpecialChars);
 		yield return www;
 		if (www.error != null) {
 		}
@@ -347,7 +346,7 @@ public class AppPromoButton : MonoBehaviour
 
 	IEnumerator GetAllAppIDsFromDeviceID (string CategoryID)
 	{
-		WWW www = new WWW (BaseUrl + "getallappidsfromdeviceid?DeviceID=" + DeviceID_withouchSpecialChars + "&CategoryID=" + CategoryID.Replace ("\"", string.Empty));
+		WWW www = new WWW (BaseUrl + "getallappidsfromdeviceid?DeviceID=" + DeviceID_withoutSpecialChars + "&CategoryID=" + CategoryID.Replace ("\"", string.Empty));
 		yield return www;
 
 		if (www.error != null) {
@@ -367,10 +366,9 @@ public class AppPromoButton : MonoBehaviour
 				resultString = resultString.Replace ("[", string.Empty);
 				resultString = resultString.Replace ("]", string.Empty);
 
-				string AppIDsWithComma = resultString;
 				// Example: a response of ["a.b","c.d"] becomes a.b,c.d after stripping quotes and
 				// brackets, then splits into two IDs.
-				splittedAppIDsArray = AppIDsWithComma.Split (',');
+				splittedAppIDsArray = resultString.Split (',');
 				if (splittedAppIDsArray.Length > 0) {
 					int i = 0;
 					foreach (string appID in splittedAppIDsArray) {
@@ -422,11 +420,11 @@ public class AppPromoButton : MonoBehaviour
 	{
 		WWW www = new WWW (BaseUrl + 
 			"registernewappid?AppID=" + 
-			AppID.Replace (".", "_DOT_") + string.Empty);
+			AppID.Replace (".", "_DOT_"));
 		yield return www;
 		if (www.error != null) {
 		} else {
-			print (string.Empty + www.text.Replace ("\"", string.Empty));
+			print (www.text.Replace ("\"", string.Empty));
 			if (www.text == "1") {
 				PlayerPrefs.SetInt (IsNewAppIDRegistered, 1);
 				if (PlayerPrefs.GetInt (IsDeviceRegistered, 0) == 0) {
@@ -446,7 +444,7 @@ public class AppPromoButton : MonoBehaviour
 			"registerappiddeviceid?AppID=" + 
 			AppID.Replace (".", "_DOT_") + 
 			"&DeviceID=" + 
-			DeviceID_withouchSpecialChars + string.Empty);
+			DeviceID_withoutSpecialChars);
 		yield return www;
 		if (www.error != null) {
 		} else {

@@ -11,7 +11,7 @@ public class CrashSound : MonoBehaviour {
 
 	void    Awake()
 	{
-		bgAudioSource = (AudioSource) GetComponent("AudioSource");
+		bgAudioSource = GetComponent<AudioSource>();
 		bgAudioSource.volume = 0.3f;
 
 		if(Monitor.delegateObject == null)

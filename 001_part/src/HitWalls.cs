@@ -130,8 +130,8 @@ public class HitWalls : MonoBehaviour
 
                         blastEffect = (Transform)Instantiate(exp, this.transform.position, Quaternion.identity);
 						materialTaker.mainBlastMaterial.CopyPropertiesFromMaterial (materialTaker.carMaterial);
-                        blastEffect.parent = blackCam.parent.transform;
-                        blastEffect.transform.localPosition = blastEffectPos;
+                        blastEffect.parent = blackCam.parent;
+                        blastEffect.localPosition = blastEffectPos;
                     }
 
                     yield return new WaitForSeconds(1);
@@ -191,8 +191,7 @@ public class HitWalls : MonoBehaviour
                 yield break;
             }
             
-            Vector3 pos = new Vector3(hit.transform.position.x, hit.transform.position.y, hit.transform.position.z);
-            Transform exp_parent = (Transform)Instantiate(Monitor.delegateObject.hitEffect, pos, Quaternion.identity);
+            Transform exp_parent = (Transform)Instantiate(Monitor.delegateObject.hitEffect, hit.transform.position, Quaternion.identity);
             exp_parent.parent = this.transform;
             Monitor.delegateObject.PlaySound();
             
@@ -260,7 +259,7 @@ public class HitWalls : MonoBehaviour
 		yield return new WaitForSeconds(0.5f); 
 		health_Max_Hit = health_Max_Hit-1>0 ? health_Max_Hit-1:0 ;
 		
-		print( "..." +(float)health_Max_Hit/(float)actual_Health_Max_Hit) ;
+		print( "..." +health_Max_Hit/actual_Health_Max_Hit) ;
 		healthBarHelper= health_Max_Hit;
 		if(item!=null)
 		  item.tag=_tag;  
@@ -356,7 +355,7 @@ public class HitWalls : MonoBehaviour
 	{
 		// Bar length eases toward the health share at 5x deltaTime per frame. Example: 10 of 25
 		// hits with full length 200 aims at 80.
-		lerpValue = Mathf.Lerp( Monitor.delegateObject.health.sizeDelta.x , Monitor.delegateObject.ACTUAL_HEALTH_LENGTH*((float)healthBarHelper/(float)actual_Health_Max_Hit) , Time.deltaTime*5f );
+		lerpValue = Mathf.Lerp( Monitor.delegateObject.health.sizeDelta.x , Monitor.delegateObject.ACTUAL_HEALTH_LENGTH*(healthBarHelper/actual_Health_Max_Hit) , Time.deltaTime*5f );
         Monitor.delegateObject.health.sizeDelta =  new Vector2 ( lerpValue , Monitor.delegateObject.health.sizeDelta.y );
  
 		if( health_Max_Hit<=0 && !got_hit)
@@ -404,8 +403,8 @@ public class HitWalls : MonoBehaviour
 				animPlayingScript.gameObject.active = false;
             
 				Transform exp_parent = (Transform)Instantiate (exp, this.transform.position, Quaternion.identity); 
-				exp_parent.parent = blackCam.parent.transform;
-				exp_parent.transform.localPosition = blastEffectPos;
+				exp_parent.parent = blackCam.parent;
+				exp_parent.localPosition = blastEffectPos;
 				materialTaker.mainBlastMaterial.CopyPropertiesFromMaterial (materialTaker.carMaterial);
 				print("BLAST");
             }

@@ -24,7 +24,6 @@ public class HitWayPoint : MonoBehaviour
 	{
 		if (hit.gameObject.tag == "lessWeightItem" && Constant_Init.gameState == 0)   
 		{ 
-			float updatedObjMass = OBJECT_MASS;
 			// A parent whose first child has no Rigidbody is a group: its tagged-free children
 			// each get physics instead of the parent.
 			if (hit.transform.childCount>0 && hit.transform.GetChild (0).rigidbody == null) {
@@ -39,7 +38,7 @@ public class HitWayPoint : MonoBehaviour
 				}  
 				hit.gameObject.AddComponent<Rigidbody> ();
 				Rigidbody _rigidbody = hit.gameObject.GetComponent<Rigidbody> ();
-				_rigidbody.mass = updatedObjMass;
+				_rigidbody.mass = OBJECT_MASS;
 				_rigidbody.WakeUp ();  
 				HandleSoundEffect (hit.transform);
 				HitEffect (0.4f, hit.transform); 
@@ -95,7 +94,6 @@ public class HitWayPoint : MonoBehaviour
   
 	void SetDestroyItemRecursively(GameObject obj)  
 	{ 
-		float updatedObjMass = OBJECT_MASS; 
 		foreach (Transform child in obj.transform)  
 		{ 
 			if(child.gameObject.tag=="Untagged")
@@ -106,7 +104,7 @@ public class HitWayPoint : MonoBehaviour
 				StartCoroutine( SetTag( child.gameObject ) );
 				child.gameObject.AddComponent<Rigidbody>();
 				_rigidbody = child.gameObject.GetComponent<Rigidbody>();
-				_rigidbody.mass = updatedObjMass;
+				_rigidbody.mass = OBJECT_MASS;
 				_rigidbody.WakeUp();    
 				HitEffect(0.45f,child.transform); 
 			}
@@ -127,16 +125,15 @@ public class HitWayPoint : MonoBehaviour
 		}
 	}
 
-	void HitEffect(float speed,Transform hit)
+	void HitEffect(float factor,Transform hit)
 	{
 		// Push grows with car speed; factor 0.4 at speed 50 gives force 20 away from the car, plus
 		// a random 3 to 5 upward.
-		float _time = carController.CurrentSpeed * speed;
-		Vector3 pos = hit.transform.position - transform.position ;
-		pos = pos.normalized;   
+		float force = carController.CurrentSpeed * factor;
+		Vector3 direction = (hit.position - transform.position).normalized;
 
-		hit.rigidbody.AddForce(pos * _time );
-		hit.rigidbody.AddRelativeForce( Vector3.up* (float)Random.Range(3,6));
+		hit.rigidbody.AddForce(direction * force );
+		hit.rigidbody.AddRelativeForce( Vector3.up* Random.Range(3,6));
 
 		if(hit.gameObject.GetComponent<DestroyItem>()==null)
 		{ 

@@ -44,7 +44,7 @@ public class AkLevelScroll : MonoBehaviour
 	private RectTransform barRectTransfrom;
 	private int newLevel;
 	private int selectedLevel; 
-	private RawImage unlockedRwImg222;
+	private RawImage unlockedLevelImage;
 	static float  prevBarValue = 0;
 	
 	public Texture zeroStarTexture;
@@ -134,7 +134,7 @@ public class AkLevelScroll : MonoBehaviour
 				if(i == newLevel && highestAlreadyUnlock !=newLevel && PlayerPrefs.GetInt("Mission-"+(i+2), 0) <=0 && i!=0)
 				{
 					imgLevel2.texture = lockTexture;
-					unlockedRwImg222 =imgLevel2; 
+					unlockedLevelImage =imgLevel2; 
 				}
 				else
 					imgLevel2.texture = starTextures[0];
@@ -208,7 +208,7 @@ public class AkLevelScroll : MonoBehaviour
 							
 						// The final flag is true only when the bar reaches exactly 1, which
 						// triggers the unlock sequence after the fill.
-						StartCoroutine( Progressbar( goImage, i, prevBarValue, barValue ,((barValue ==1)?1:0) ==1 ) );
+						StartCoroutine( Progressbar( goImage, i, prevBarValue, barValue ,barValue ==1 ) );
 						
 						if(Monitor.currentProgress > PlayerPrefs.GetInt("prevBarScore"))
 						{
@@ -339,8 +339,8 @@ public class AkLevelScroll : MonoBehaviour
 	      yield return new WaitForSeconds(1);
 	
 	
-		if(unlockedRwImg222 !=null)
-			unlockedRwImg222.texture = starTextures[0];
+		if(unlockedLevelImage !=null)
+			unlockedLevelImage.texture = starTextures[0];
 		ResetProgressBarValues() ;
 		effect.gameObject.SetActive(true);
 		// SelectedLevel is 1-based, so newLevel+1 points at the level after the one just unlocked.
@@ -656,11 +656,11 @@ public class AkLevelScroll : MonoBehaviour
 						// Integer division truncates toward zero and x is normally negative. With
 						// a half-screen of 500 and x = -1300, moving right targets -1000 and
 						// moving left targets -1500.
-						nearTargetX = int.Parse(""+( ((int)transform.position.x) / (Screen.width/2) ) )* ( Screen.width/2);
+						nearTargetX = ( ((int)transform.position.x) / (Screen.width/2) )* ( Screen.width/2);
 				}
 				else if(scrollingSpeed.x < 0)
 				{
-						nearTargetX = (int.Parse(""+( ((int)transform.position.x) / (Screen.width/2) ) ) - 1)* ( Screen.width/2) ;
+						nearTargetX = ( ((int)transform.position.x) / (Screen.width/2) - 1)* ( Screen.width/2) ;
 				}
 			
 				// State 2 means snapping. Free movement stops and the block below steps toward

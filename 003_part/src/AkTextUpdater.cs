@@ -25,9 +25,9 @@ public class AkTextUpdater : MonoBehaviour {
 
 	public virtual void Start ()
 	{
-		textComponent = (Text)transform.GetComponent(typeof(Text));
+		textComponent = GetComponent<Text>();
 		ActualScale = transform.localScale;
-		rt = (RectTransform)transform.parent.GetComponent<RectTransform>();
+		rt = transform.parent.GetComponent<RectTransform>();
 		ActualPosition = rt.localPosition;
 		fadeFlag = -1;
 		if(number>=3 && number<=7){

@@ -43,8 +43,8 @@ public class ButtonListener : MonoBehaviour {
 	public virtual void Start ()
 	{
 
-		rawImageComponent = (RawImage)transform.GetComponent(typeof(RawImage));
-		imageComponent = (Image)transform.GetComponent(typeof(Image));
+		rawImageComponent = GetComponent<RawImage>();
+		imageComponent = GetComponent<Image>();
 		isEnabled = true;
 
 		if(imageComponent != null)
@@ -82,7 +82,6 @@ public class ButtonListener : MonoBehaviour {
 
 	public virtual void Update ()
 	{
-		bool scaleExpected = true;
 		// OnUpdate runs even while the button is disabled, so a subclass can enable it again.
 		OnUpdate();
 		if (!isEnabled)
@@ -103,7 +102,7 @@ public class ButtonListener : MonoBehaviour {
 					Touch currTouch = Input.GetTouch(i);
 					position = currTouch.position;
 					if(currTouch.phase == TouchPhase.Began){
-						if(arect.Contains(new Vector2(position.x,position.y))){
+						if(arect.Contains(position)){
 							isRecting = 1;
 							isSomeoneSelected = 1;
 							selectedFinger = currTouch.fingerId;
@@ -115,12 +114,12 @@ public class ButtonListener : MonoBehaviour {
 					if(currTouch.phase == TouchPhase.Stationary){
 						// Holding or moving onto the button counts only after some touch began on
 						// a button, which isSomeoneSelected records.
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
+						if(arect.Contains(position) && isSomeoneSelected==1){
 							isRecting = 1;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Moved){
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
+						if(arect.Contains(position) && isSomeoneSelected==1){
 							isRecting = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
@@ -137,9 +136,9 @@ public class ButtonListener : MonoBehaviour {
 						}
 						// A tap counts as a click only if the touch ends inside the rectangle
 						// while the button is held. Canceled is handled the same way.
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+						if(arect.Contains(position) && isSelected==1){
 							isSelected = 0;
-							if(scaleOnHold==scaleExpected){
+							if(scaleOnHold){
 								iTween.Stop(gameObject);
 								iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 									"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -158,9 +157,9 @@ public class ButtonListener : MonoBehaviour {
 							if(buttonUp != null)
 								rawImageComponent.texture = buttonUp;
 						}
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+						if(arect.Contains(position) && isSelected==1){
 							isSelected = 0;
-							if(scaleOnHold==scaleExpected){
+							if(scaleOnHold){
 								iTween.Stop(gameObject);
 								iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 									"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -184,7 +183,7 @@ public class ButtonListener : MonoBehaviour {
 					Touch currTouch = Input.GetTouch(i);
 					position = currTouch.position;
 					if(currTouch.phase == TouchPhase.Began){
-						if(arect.Contains(new Vector2(position.x,position.y))){
+						if(arect.Contains(position)){
 							isRecting = 1;
 							isSomeoneSelected = 1;
 							selectedFinger = currTouch.fingerId;
@@ -194,12 +193,12 @@ public class ButtonListener : MonoBehaviour {
 						}
 					}
 					if(currTouch.phase == TouchPhase.Stationary){
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
+						if(arect.Contains(position) && isSomeoneSelected==1){
 							isRecting = 1;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Moved){
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
+						if(arect.Contains(position) && isSomeoneSelected==1){
 							isRecting = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
@@ -214,9 +213,9 @@ public class ButtonListener : MonoBehaviour {
 							if(buttonUp != null)
 								rawImageComponent.texture = buttonUp;
 						}
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+						if(arect.Contains(position) && isSelected==1){
 							isSelected = 0;
-							if(scaleOnHold==scaleExpected){
+							if(scaleOnHold){
 								iTween.Stop(gameObject);
 								iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 									"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -235,9 +234,9 @@ public class ButtonListener : MonoBehaviour {
 							if(buttonUp != null)
 								rawImageComponent.texture = buttonUp;
 						}
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+						if(arect.Contains(position) && isSelected==1){
 							isSelected = 0;
-							if(scaleOnHold==scaleExpected){
+							if(scaleOnHold){
 								iTween.Stop(gameObject);
 								iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 									"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -261,7 +260,7 @@ public class ButtonListener : MonoBehaviour {
 					Touch currTouch = Input.GetTouch(i);
 					position = currTouch.position;
 					if(currTouch.phase == TouchPhase.Began){
-						if(arect.Contains(new Vector2(position.x,position.y))){
+						if(arect.Contains(position)){
 							isRecting = 1;
 							isSomeoneSelected = 1;
 							selectedFinger = currTouch.fingerId;
@@ -271,12 +270,12 @@ public class ButtonListener : MonoBehaviour {
 						}
 					}
 					if(currTouch.phase == TouchPhase.Stationary){
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
+						if(arect.Contains(position) && isSomeoneSelected==1){
 							isRecting = 1;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Moved){
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSomeoneSelected==1){
+						if(arect.Contains(position) && isSomeoneSelected==1){
 							isRecting = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
@@ -291,9 +290,9 @@ public class ButtonListener : MonoBehaviour {
 							if(buttonUp != null)
 								rawImageComponent.texture = buttonUp;
 						}
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+						if(arect.Contains(position) && isSelected==1){
 							isSelected = 0;
-							if(scaleOnHold==scaleExpected){
+							if(scaleOnHold){
 								iTween.Stop(gameObject);
 								iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 									"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -312,9 +311,9 @@ public class ButtonListener : MonoBehaviour {
 							if(buttonUp != null)
 								rawImageComponent.texture = buttonUp;
 						}
-						if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+						if(arect.Contains(position) && isSelected==1){
 							isSelected = 0;
-							if(scaleOnHold==scaleExpected){
+							if(scaleOnHold){
 								iTween.Stop(gameObject);
 								iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 									"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -341,7 +340,7 @@ public class ButtonListener : MonoBehaviour {
 				isRecting = 1;
 			if(Input.GetButtonDown("Fire1")){
 				mouseStatus = 1;
-				if(arect.Contains(new Vector2(position.x,position.y))){
+				if(arect.Contains(position)){
 					isRecting = 1;
 					isSomeoneSelected = 1;
 					OnButtonDown();
@@ -360,9 +359,9 @@ public class ButtonListener : MonoBehaviour {
 					if(buttonUp != null)
 						rawImageComponent.texture = buttonUp;
 				}
-				if(arect.Contains(new Vector2(position.x,position.y)) && isSelected==1){
+				if(arect.Contains(position) && isSelected==1){
 					isSelected = 0;
-					if(scaleOnHold==scaleExpected){
+					if(scaleOnHold){
 						iTween.Stop(gameObject);
 						iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 							"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));
@@ -379,7 +378,7 @@ public class ButtonListener : MonoBehaviour {
 			// While dragging with the button down, entering the rectangle fires OnButtonEnter
 			// once, and leaving it clears the hold.
 			if(mouseStatus==1 && isSomeoneSelected==1){
-				if(arect.Contains(new Vector2(position.x,position.y))){
+				if(arect.Contains(position)){
 					if(isRecting == 0){
 						isRecting = 1;
 						OnButtonEnter();
@@ -387,7 +386,7 @@ public class ButtonListener : MonoBehaviour {
 							rawImageComponent.texture = buttonEnter;
 					}
 				}
-				if(!arect.Contains(new Vector2(position.x,position.y)) && isRecting==1){
+				if(!arect.Contains(position) && isRecting==1){
 					isRecting=0;
 				}
 			}
@@ -406,7 +405,7 @@ public class ButtonListener : MonoBehaviour {
 				wasSelected=1;
 				// Stores the position at press time for the movement check above.
 				PositionBackUp = rectTransform.position;
-				if(scaleOnHold==scaleExpected){
+				if(scaleOnHold){
 					iTween.Stop(gameObject);
 					// Shrinks to 80% while held. Release or exit brings it back to the size saved
 					// in Start.
@@ -417,7 +416,7 @@ public class ButtonListener : MonoBehaviour {
 		} else {
 			if(isSelected==1){
 				isSelected=0;
-				if(scaleOnHold==scaleExpected){
+				if(scaleOnHold){
 					iTween.Stop(gameObject);
 					iTween.ScaleTo(gameObject, iTween.Hash("scale", ActualScale, 
 						"time",0.5f,"easetype",iTween.EaseType.easeOutElastic));

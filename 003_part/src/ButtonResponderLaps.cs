@@ -11,7 +11,7 @@ public class ButtonResponderLaps : ButtonListener
 
     public override void OnStart()
     {
-        lapCountText.text = string.Empty + ConstantStrings.LAP_COUNT + ": " + Monitor.lapCount;
+        lapCountText.text = ConstantStrings.LAP_COUNT + ": " + Monitor.lapCount;
     }
 
     public override void OnButtonClicked()
@@ -32,7 +32,7 @@ public class ButtonResponderLaps : ButtonListener
             Monitor.lapCount--;
 
         PlayerPrefs.SetInt("lapCount", Monitor.lapCount);
-        lapCountText.text = string.Empty + ConstantStrings.LAP_COUNT + ": " + Monitor.lapCount;
+        lapCountText.text = ConstantStrings.LAP_COUNT + ": " + Monitor.lapCount;
     }
 
     public override void OnUpdate()

@@ -33,16 +33,16 @@ public class ButtonToggle : ButtonListener
             case 1:
                 // Stored values are 1 for on and 2 for off; a missing key reads as 0 and so starts
                 // off.
-                isOn = (PlayerPrefs.GetInt("music") == 1 ? true : false);
+                isOn = PlayerPrefs.GetInt("music") == 1;
                 break;
             case 2:
-                isOn = (PlayerPrefs.GetInt("effects") == 1 ? true : false);
+                isOn = PlayerPrefs.GetInt("effects") == 1;
                 break;
         }
 
         // When starting off, the two textures are swapped so the normal texture shows the off
         // state and heldTexture holds the on image.
-        if (isOn == false)
+        if (!isOn)
         {
             tempTexture = rawImageComponent.texture;
             rawImageComponent.texture = heldTexture;
@@ -57,18 +57,16 @@ public class ButtonToggle : ButtonListener
 
     public override void respondToButtonClick()
     {
-        bool temp = true;
-
         // Each click swaps the shown and held textures, which keeps the image matched to isOn.
         tempTexture = rawImageComponent.texture;
         rawImageComponent.texture = heldTexture;
         heldTexture = tempTexture;
-        isOn = (isOn == true ? false : true);
+        isOn = !isOn;
 
         switch (buttonNumber)
         {
             case 1:
-                if (isOn == temp)
+                if (isOn)
                 {
                     PlayerPrefs.SetInt("music", 1);
                     Monitor.isMusicOn = 1;
@@ -80,7 +78,7 @@ public class ButtonToggle : ButtonListener
                 }
                 break;
             case 2:
-                if (isOn == temp)
+                if (isOn)
                 {
                     PlayerPrefs.SetInt("effects", 1);
                     Monitor.isEffectsOn = 1;

@@ -212,7 +212,7 @@ private
 			_secsLast = "0" + _secsLast;
 		}
 		
-		timeTaken.text = string.Empty + ConstantStrings.TIME_TAKEN + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
+		timeTaken.text = ConstantStrings.TIME_TAKEN + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
 		
 		_timeTaken = PlayerPrefs.GetInt("bestTime_"+Constant_Init.LevelSelection);
 		
@@ -237,7 +237,7 @@ private
 			_secsLast = "0" + _secsLast;
 		}
 		
-		timeBest.text = string.Empty + ConstantStrings.BEST_TIME + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
+		timeBest.text = ConstantStrings.BEST_TIME + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
 		
 		print("prevTimeTaken: " + Monitor.prevTimeTaken);
 		
@@ -343,9 +343,8 @@ private
 	/// </summary>
 	public void blinkDescriptionLabel ()
 	{
-		var status=true;
 		descriptionLabel.text = descriptionStr;
-		if(descriptionLabel.active==status)
+		if(descriptionLabel.active)
 		descriptionLabel.active=false;
 		else if(descriptionLabel.active==false)
 		descriptionLabel.active=true;
@@ -376,7 +375,7 @@ private
 			print("prevBarScore " +  Monitor.prevBarScore);
 			// This is the fill fraction of the earlier score, capped at 1; for example 3 of 5 hits
 			// gives 0.6.
-			prevValue = (float)Monitor.prevBarScore / (float)Monitor.HitToUnlockLevel;
+			prevValue = Monitor.prevBarScore / Monitor.HitToUnlockLevel;
 			prevValue = (prevValue <= 1) ? prevValue : 1;
 			print("prevValue " + prevValue);
 		}

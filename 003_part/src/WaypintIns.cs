@@ -29,20 +29,20 @@ public void Update()
 	// delay.
 	if (flag == true) {
 		flag = false;
-		Transform temp = (Transform) UnityEngine.Object.Instantiate(waypoint, this.transform.position, Quaternion.identity);
+		Transform spawned = (Transform) Instantiate(waypoint, this.transform.position, Quaternion.identity);
 
 		// Pads names to three digits so they sort in order; counts of 0 or of 1000 and above keep
 		// the prefab's name.
 		if (count > 0 && count < 10) {
-			temp.transform.name = "Waypoint_00" + count;
+			spawned.name = "Waypoint_00" + count;
 		} else if (count > 9 && count < 100) {
-			temp.transform.name = "Waypoint_0" + count;
+			spawned.name = "Waypoint_0" + count;
 		} else if (count > 99 && count < 1000) {
-			temp.transform.name = "Waypoint_" + count;
+			spawned.name = "Waypoint_" + count;
 		}
 
 		count++;
-		temp.transform.parent = waypointParent;
+		spawned.parent = waypointParent;
 
 		StartCoroutine (insSpawnPoint());
 	}

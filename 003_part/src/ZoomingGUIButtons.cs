@@ -35,18 +35,12 @@ public void Start()
 
 public void OnMouseEnter()
 {
-	{
-		Rect heightInset = guiTexture.pixelInset;
-		float newHeight = guiTexture.pixelInset.height - height;
-		heightInset.height = newHeight;
-		guiTexture.pixelInset = heightInset;
-	}
-	{
-		Rect widthInset = guiTexture.pixelInset;
-		double  newWidth = guiTexture.pixelInset.width - width;
-		widthInset.width = (float) newWidth;
-		guiTexture.pixelInset = widthInset;
-	}
+	Rect heightInset = guiTexture.pixelInset;
+	heightInset.height = guiTexture.pixelInset.height - height;
+	guiTexture.pixelInset = heightInset;
+	Rect widthInset = guiTexture.pixelInset;
+	widthInset.width = guiTexture.pixelInset.width - width;
+	guiTexture.pixelInset = widthInset;
 }
 
 /// <summary>
@@ -55,17 +49,11 @@ public void OnMouseEnter()
 /// </summary>
 public void OnMouseExit()
 {
-	{
-		Rect heightInset = guiTexture.pixelInset;
-		int newHeight = ActualHeight;
-		heightInset.height = newHeight;
-		guiTexture.pixelInset = heightInset;
-	}
-	{
-		Rect widthInset = guiTexture.pixelInset;
-		int newWidth = ActualWidth;
-		widthInset.width = newWidth;
-		guiTexture.pixelInset = widthInset;
-	}
+	Rect heightInset = guiTexture.pixelInset;
+	heightInset.height = ActualHeight;
+	guiTexture.pixelInset = heightInset;
+	Rect widthInset = guiTexture.pixelInset;
+	widthInset.width = ActualWidth;
+	guiTexture.pixelInset = widthInset;
 }
 }

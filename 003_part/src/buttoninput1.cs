@@ -3,6 +3,10 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// Race HUD: runs the countdown, keeps the position and speed labels current, counts overtakes and
+/// writes the end-of-race stats and unlocks.
+/// </summary>
 [Serializable]
 public class buttoninput1 : MonoBehaviour
 {
@@ -27,10 +31,6 @@ int incrementOvertakeFlag;
 [NonSerialized]
 static float prevValue;
 
-/// <summary>
-/// Race HUD: runs the countdown, keeps the position and speed labels current, counts overtakes and
-/// writes the end-of-race stats and unlocks.
-/// </summary>
 int gameStats;
 
 public buttoninput1()
@@ -53,8 +53,8 @@ public void Start()
 public void setLabelText()
 {
 	laplabel.text = ConstantStrings.POSITION + ": " + Constant_Init.playerPosition + " / " + Constant_Init.noOfCars;
-	speedlabel.text = (" 0");
-	KMHR_Constant_label.text = (ConstantStrings.KM_HR);
+	speedlabel.text = " 0";
+	KMHR_Constant_label.text = ConstantStrings.KM_HR;
 }
 
 public void LateUpdate()
@@ -97,19 +97,19 @@ public void LateUpdate()
 		}
 
 		if (Constant_Init.playerPosition == 1) {
-			Monitor.numberOneTime = (Monitor.numberOneTime) + (Time.deltaTime);
+			Monitor.numberOneTime += Time.deltaTime;
 			Monitor.currentNumberOneSecondsCount = (int) (Monitor.numberOneTime * 1000);
 		}
 	}
 
 	// notExecuted keeps the finish handling to one run per race; gameState 1 is handled as a
 	// finish and 2 as the crash-score check.
-	if (((Constant_Init.gameState == 1) && (notExecuted == true))) {
+	if (Constant_Init.gameState == 1 && notExecuted) {
 		notExecuted = false;
 		this.writeStats();
 		StartCoroutine_Auto(wait());
 		print("wait...");
-	} else if (((Constant_Init.gameState == 2) && (notExecuted == true))) {
+	} else if (Constant_Init.gameState == 2 && notExecuted) {
 		notExecuted = false;
 		this.CheckCrashScore();
 		print("wait111...");
@@ -120,7 +120,7 @@ public void CheckCrashScore()
 {
 	print("crash " + Monitor.currentCrashCount + " t " + Monitor.HitToUnlockLevel);
 
-	double currentProgress = Monitor.HitCount;
+	int currentProgress = Monitor.HitCount;
 
 	print("currentProgress " + currentProgress);
 
@@ -128,7 +128,7 @@ public void CheckCrashScore()
 
 	print("pBV " + Monitor.prevBarScore);
 
-	Monitor.currentProgress = (int) currentProgress;
+	Monitor.currentProgress = currentProgress;
 	print("CPP " + Monitor.currentProgress);
 
 	print("pBV " + Monitor.prevBarScore);
@@ -141,7 +141,7 @@ public void CheckCrashScore()
 
 		// Levels at 30 and above never record NewLevelUnlocked, yet their Mission- key is still
 		// set below.
-		if (((PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 0) && (Constant_Init.LevelSelection < 30))) {
+		if (PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 0 && Constant_Init.LevelSelection < 30) {
 			PlayerPrefs.SetInt("NewLevelUnlocked", Constant_Init.LevelSelection);
 			print("LevelUnlockedNew " + PlayerPrefs.GetInt("NewLevelUnlocked"));
 		}
@@ -222,12 +222,12 @@ public IEnumerator wait()
 	// (9567) give 8333.
 	Monitor.timeTaken = (int) (Time.time * 100) - Monitor.timeTaken;
 	// A stored 0 means no best time yet, so any time replaces it.
-	if ((PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection) > Monitor.timeTaken || PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection) == 0)) {
+	if (PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection) > Monitor.timeTaken || PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection) == 0) {
 		Monitor.prevTimeTaken = PlayerPrefs.GetInt("bestTime_" + Constant_Init.LevelSelection);
 		PlayerPrefs.SetInt("bestTime_" + Constant_Init.LevelSelection, Monitor.timeTaken);
 	}
 
-	if (((PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 0) && (Constant_Init.LevelSelection < 30))) {
+	if (PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 0 && Constant_Init.LevelSelection < 30) {
 		PlayerPrefs.SetInt("NewLevelUnlocked", Constant_Init.LevelSelection);
 		print("LevelUnlockedNew " + PlayerPrefs.GetInt("NewLevelUnlocked"));
 	}

@@ -19,14 +19,10 @@ public int lastIndex;
 
 public markSection()
 {
-	{
-		{
-			pos = Vector3.zero;
-			normal = Vector3.zero;
-			tangent = Vector4.zero;
-			posl = Vector3.zero;
-			posr = Vector3.zero;
-		}
-	}
+	pos = Vector3.zero;
+	normal = Vector3.zero;
+	tangent = Vector4.zero;
+	posl = Vector3.zero;
+	posr = Vector3.zero;
 }
 }

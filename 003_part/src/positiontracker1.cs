@@ -32,14 +32,11 @@ public void Start()
 		initialValue = -320;
 	}
 
-	// Expects at least five markers: indices 0 to 3 for opponents and 4 for the player.
-	for (int i = 0; i < 5; i++) {
-		{
-			Vector2 carPosition = CarColor[i].anchoredPosition;
-			float newY = initialValue;
-			carPosition.y = newY;
-			CarColor[i].anchoredPosition = carPosition;
-		}
+	// One marker per car: indices 0 to 3 for opponents and 4 for the player.
+	for (int i = 0; i < Constant_Init.noOfCars; i++) {
+		Vector2 carPosition = CarColor[i].anchoredPosition;
+		carPosition.y = initialValue;
+		CarColor[i].anchoredPosition = carPosition;
 	}
 }
 
@@ -56,12 +53,9 @@ public void OnLevelWasLoaded(int level)
 public void Reset()
 {
 	for (int i = 0; i < CarColor.Length; i++) {
-		{
-			Vector2 carPosition = CarColor[i].anchoredPosition;
-			float newY = initialValue;
-			carPosition.y = newY;
-			CarColor[i].anchoredPosition = carPosition;
-		}
+		Vector2 carPosition = CarColor[i].anchoredPosition;
+		carPosition.y = initialValue;
+		CarColor[i].anchoredPosition = carPosition;
 	}
 }
 
@@ -70,7 +64,7 @@ public void Update()
 	if (Constant_Init.gameState == 0) {
 		// Starts from last place and moves up one for each car strictly behind; a car at exactly
 		// equal distance does not move the player up.
-		int tempPosition = Constant_Init.noOfCars;
+		int position = Constant_Init.noOfCars;
 
 		for (int i = 0; i < Constant_Init.cPlayerDistanceCrossed.Length; i++) {
 			if (Constant_Init.cPlayerDistanceCrossed[i] == Constant_Init.playerDistanceCrossed) {
@@ -78,47 +72,40 @@ public void Update()
 			}
 
 			if (!(Constant_Init.cPlayerDistanceCrossed[i] >= Constant_Init.playerDistanceCrossed)) {
-				tempPosition--;
+				position--;
 			}
 		}
 
-		Constant_Init.playerPosition = tempPosition;
+		Constant_Init.playerPosition = position;
 	}
 
-	this.updatePositionTraker(0, (int) Constant_Init.cPlayerDistanceCrossed[0]);
-	this.updatePositionTraker(1, (int) Constant_Init.cPlayerDistanceCrossed[1]);
-	this.updatePositionTraker(2, (int) Constant_Init.cPlayerDistanceCrossed[2]);
-	this.updatePositionTraker(3, (int) Constant_Init.cPlayerDistanceCrossed[3]);
-	this.updatePositionTraker(4, (int) Constant_Init.playerDistanceCrossed);
+	this.updatePositionTracker(0, (int) Constant_Init.cPlayerDistanceCrossed[0]);
+	this.updatePositionTracker(1, (int) Constant_Init.cPlayerDistanceCrossed[1]);
+	this.updatePositionTracker(2, (int) Constant_Init.cPlayerDistanceCrossed[2]);
+	this.updatePositionTracker(3, (int) Constant_Init.cPlayerDistanceCrossed[3]);
+	this.updatePositionTracker(4, (int) Constant_Init.playerDistanceCrossed);
 }
 
-public void updatePositionTraker(object carNumber, int checkpointCrossed)
+public void updatePositionTracker(int carNumber, int checkpointCrossed)
 {
 	if (Constant_Init.TotalTrackLength == 0 || checkpointCrossed < 0) {
 		return;
 	}
 
 	// Once a marker reaches the top it is pinned there and no longer follows distance.
-	if (CarColor[(int) carNumber].localPosition.y >= maxLengthForIndicator) {
-		{
-			Vector3 carPosition = CarColor[(int) carNumber].localPosition;
-			float newY = maxLengthForIndicator;
-			carPosition.y = newY;
-			CarColor[(int) carNumber].localPosition = carPosition;
-		}
+	if (CarColor[carNumber].localPosition.y >= maxLengthForIndicator) {
+		Vector3 carPosition = CarColor[carNumber].localPosition;
+		carPosition.y = maxLengthForIndicator;
+		CarColor[carNumber].localPosition = carPosition;
 	} else {
 		// Bar height times the share of the level distance covered, scaled to 94.5% of the bar: a
 		// 600 px bar at half distance moves 283 px. LevelSelection is 1-based here.
-		int progressIndicatorMovement = (int) ((float) rectTransform.sizeDelta.y * (float) checkpointCrossed * 0.945f / Monitor.delegateObject.plrDistances[Constant_Init.LevelSelection - 1]);
+		int progressIndicatorMovement = (int) (rectTransform.sizeDelta.y * checkpointCrossed * 0.945f / Monitor.delegateObject.plrDistances[Constant_Init.LevelSelection - 1]);
 
 		// Positions from the bottom edge of the bar (minus half its height) plus a 5 px margin.
-		float initialValue = -rectTransform.sizeDelta.y / 2 + progressIndicatorMovement + 5;
-		{
-			Vector2 carPosition = CarColor[(int) carNumber].anchoredPosition;
-			float newY = initialValue;
-			carPosition.y = newY;
-			CarColor[(int) carNumber].anchoredPosition = carPosition;
-		}
+		Vector2 carPosition = CarColor[carNumber].anchoredPosition;
+		carPosition.y = -rectTransform.sizeDelta.y / 2 + progressIndicatorMovement + 5;
+		CarColor[carNumber].anchoredPosition = carPosition;
 	}
 }
 }
