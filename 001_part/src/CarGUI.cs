@@ -9,9 +9,9 @@ using UnityEngine;
 public class    CarGUI : MonoBehaviour
 {
 	/// <summary>
-	/// Multiplies CurrentSpeed before display, so 10 becomes "10 mph" times 2.237, shown as 22 mph.
+	/// Turns CurrentSpeed, in metres per second, into miles per hour for display: 10 shows as 22 mph.
 	/// </summary>
-	const float MphtoMps = 2.237f;
+	const float MpsToMph = 2.237f;
 	// a reference to the car whose stats we are to display.
 	public CarController car;
 
@@ -21,7 +21,7 @@ public class    CarGUI : MonoBehaviour
 	{		
 		// GearNum 0 of 5 shows "Gear: 1/5"; the % format scales, so RevsFactor 0.5 shows "Revs
 		// 50%".
-		object[] args = { car.CurrentSpeed * MphtoMps, car.GearNum + 1, car.NumGears, car.RevsFactor, car.AccelInput };
+		object[] args = { car.CurrentSpeed * MpsToMph, car.GearNum + 1, car.NumGears, car.RevsFactor, car.AccelInput };
 
         // The GUIText is just updated based on the format string above,
 		// with the actual values filled in.

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class CarSelfRighting : MonoBehaviour {
 
-	// if the car is more than 90' from upright, it is perikiloed.
-	// So perikiloing is pretty easy to test: just see if world Y is more
+	// if the car is more than 90' from upright, it is upside down.
+	// So that is pretty easy to test: just see if world Y is more
 	// than 90'.
 
 	float lastOkTime;
@@ -12,14 +12,14 @@ public class CarSelfRighting : MonoBehaviour {
 
 	void    Update ()
 	{
-		// perikiloing = up direction is in -ve Y (-90') or has negative X (turned upside
+		// upside down = up direction is in -ve Y (-90') or has negative X (turned upside
 		// down?)
 		if(
 			transform.up.y > 0.0f
 			|| rigidbody.velocity.magnitude > velocityThreshold
 		)
 		{
-			// car is not perikiloed (or has just been flipped upright).
+			// car is not upside down (or has just been flipped upright).
 			// so record when it was last okay
 			lastOkTime = Time.time;
 		}

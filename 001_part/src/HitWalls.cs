@@ -21,7 +21,7 @@ public class HitWalls : MonoBehaviour
 	
 	private float actual_Health_Max_Hit; 
 	public int health_Max_Hit=5;
-	private float _time=0;
+	private float grindTime=0;
 
 	private float lerpValue;
 	[HideInInspector] public int healthBarHelper;
@@ -286,15 +286,15 @@ public class HitWalls : MonoBehaviour
             // restarts the grind timer.
             if( relativePosition.z - oppSize < transform.InverseTransformPoint(transform.position).z - plrSize*.75f )
             {
-                _time = 0f;
+                grindTime = 0f;
                 return;
             }
             // Counts physics steps, not seconds: one health point per 51 consecutive stay
             // callbacks.
-            _time+=.01f;     
-			if(_time>0.5f)   
+            grindTime+=.01f;     
+			if(grindTime>0.5f)   
 			{
-				_time=0f;     
+				grindTime=0f;     
 				health_Max_Hit = health_Max_Hit-1>0 ? health_Max_Hit-1:0 ;
                 
 				healthBarHelper= health_Max_Hit;
@@ -308,10 +308,10 @@ public class HitWalls : MonoBehaviour
 	{
 	 	if(hit.gameObject.tag == "opponents" )   
 		{
-			_time=0;
+			grindTime=0;
 		}
 	}	
-	IEnumerator spawnnn()
+	IEnumerator respawnAfterDelay()
 	{
 		yield return new WaitForSeconds(2);
 		respawnPlayerScript.respawn = true;
@@ -455,10 +455,10 @@ public class HitWalls : MonoBehaviour
 	}
     
     bool flag = true;
-    int flagNum = 3;
+    int jumpDelay = 3;
     IEnumerator jump()
 	{
-		yield return new WaitForSeconds(flagNum);
+		yield return new WaitForSeconds(jumpDelay);
 		animPlayingScript.jumpFlag = true;
 
         yield return new WaitForSeconds(0.5f);

@@ -148,8 +148,8 @@ public class Constant_Strings_French : MonoBehaviour {
 		
 		// Each call overwrites every shared field listed here, so the table that ran most recently
 		// decides the language. A ConstantStrings field missing from this list keeps the text of
-		// whichever language set it before. A new string therefore has to be added to all three
-		// tables. The order of the assignments does not matter, because each one writes a
+		// whichever language set it before. A new string therefore has to be added to every
+		// language table. The order of the assignments does not matter, because each one writes a
 		// different field.
 		ConstantStrings.SelectArea = this.SelectArea;
 		ConstantStrings.crashed = this.crashed;

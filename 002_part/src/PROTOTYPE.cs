@@ -116,9 +116,9 @@ public class AnimationPlaying : MonoBehaviour
     public static bool signal1 = false;
     public static bool signal2 = false;
     public bool wheelie;
-    float accel = 0.51f;
-    float fov;
-    float _value = 2;
+    float tiltRate = 0.51f;
+    float forwardTilt;
+    float maxForwardTilt = 2;
     
     
     
@@ -169,7 +169,7 @@ public class AnimationPlaying : MonoBehaviour
     
     // Update is called once per frame
     public virtual void  Update (){
-        // fallowing cameras
+        // following cameras
         if(!camMain && Constant_Init.gameState !=0 ){
             if(keyCam1==1){
             camera1.transform.localPosition = new Vector3(camera1.transform.localPosition.x-Time.deltaTime*7,camera1.transform.localPosition.y,camera1.transform.localPosition.z); 
@@ -213,17 +213,14 @@ public class AnimationPlaying : MonoBehaviour
             gameStarted=true;	
             animation.CrossFade("RIDING");
         }else if(Constant_Init.gameState ==0){
-        float _xFactor = Input.acceleration.x;
-        float _xChange = 0;
+        float tilt = Input.acceleration.x;
         // Tilt between -0.05 and 0.05 counts as level: the lean then eases back to zero at twice
         // the rate it eases toward the tilt.
-        if (_xFactor <= -0.05f || _xFactor >= 0.05f) 
+        if (tilt <= -0.05f || tilt >= 0.05f) 
         { // if the input is outside a certain range
             // The target lean is the tilt times 1.75, so a tilt of 0.4 eases toward 0.7; lerping
             // by deltaTime*10 smooths sensor jitter.
-            tempPos = Vector3.Lerp(tempPos, new Vector3(_xFactor*1.75f, 0,0), Time.deltaTime*10);
-            if(_xFactor == 0)
-            _xChange = 0;
+            tempPos = Vector3.Lerp(tempPos, new Vector3(tilt*1.75f, 0,0), Time.deltaTime*10);
            
         }
         else{
@@ -251,22 +248,22 @@ public class AnimationPlaying : MonoBehaviour
 
     /// <summary>
     /// The forward tilt builds while accelValue is positive and relaxes otherwise, by 0.51*60 per
-    /// second, about 0.51 per frame at 60 fps, and stays between 0 and _value (2).
+    /// second, about 0.51 per frame at 60 fps, and stays between 0 and maxForwardTilt (2).
     /// </summary>
     public virtual  void  LateUpdate (){
         if(accelValue>0){
-        fov+=accel * Time.deltaTime*60;
-                if (fov >  _value)
-                    fov = _value;
+        forwardTilt+=tiltRate * Time.deltaTime*60;
+                if (forwardTilt >  maxForwardTilt)
+                    forwardTilt = maxForwardTilt;
         }else{
-        fov-=accel * Time.deltaTime*60;
-                if (fov <  0)
-                    fov = 0;
+        forwardTilt-=tiltRate * Time.deltaTime*60;
+                if (forwardTilt <  0)
+                    forwardTilt = 0;
         }
         
         // It runs in LateUpdate so the pitch is applied after the animation has posed the
         // transform this frame; x is negated so accelerating tips the model forward.
-        transform.localEulerAngles = new Vector3(-fov,
+        transform.localEulerAngles = new Vector3(-forwardTilt,
                                                     transform.localEulerAngles.y,
                                                     transform.localEulerAngles.z);
     }

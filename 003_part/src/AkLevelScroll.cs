@@ -158,21 +158,21 @@ public class AkLevelScroll : MonoBehaviour
 				// bestTime is stored in hundredths of a second, so this is whole seconds. The
 				// first field shown is whole minutes and the second is the remaining seconds. For
 				// example, 12345 gives 123 s and displays "02:03:45".
-				int MilliSeconds=bestTime/100;
-				string seconds=""+(MilliSeconds/60);
+				int totalSeconds=bestTime/100;
+				string minutes=""+(totalSeconds/60);
 				
-				string minutes=""+(MilliSeconds%60);
-				string milliSec=""+(bestTime%100);
+				string seconds=""+(totalSeconds%60);
+				string hundredths=""+(bestTime%100);
 				
 				// Pads each field to two digits so the label width stays constant.
-				if(int.Parse(seconds)<10)
-					seconds="0"+seconds;
 				if(int.Parse(minutes)<10)
 					minutes="0"+minutes;
-				if(int.Parse(milliSec)<10)
-					milliSec="0"+milliSec;
+				if(int.Parse(seconds)<10)
+					seconds="0"+seconds;
+				if(int.Parse(hundredths)<10)
+					hundredths="0"+hundredths;
 				print("newLevel "+newLevel);
-				scoreTxt.text =           "           "+seconds + ":" +minutes+ ":" + milliSec ;
+				scoreTxt.text =           "           "+minutes + ":" +seconds+ ":" + hundredths ;
 				
 				// The new level's time label stays hidden until NewLevelUnlocked re-enables it.
 				if(i == newLevel && i!=0)

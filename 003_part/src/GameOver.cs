@@ -185,14 +185,14 @@ private
 	public void setTimes()
 	{
 		var _timeTaken = Monitor.timeTaken;
-		var mins = _timeTaken / 100;
+		var seconds = _timeTaken / 100;
 		string _mins;
 		string _secsInBetween;
-		string _secsLast;
+		string _hundredths;
 		
-		_mins = string.Empty + mins / 60;
-		_secsInBetween = string.Empty + mins % 60;
-		_secsLast = string.Empty + _timeTaken % 100;
+		_mins = string.Empty + seconds / 60;
+		_secsInBetween = string.Empty + seconds % 60;
+		_hundredths = string.Empty + _timeTaken % 100;
 		
 		
 		// Each part gets a leading zero to make it two digits wide; minutes of 100 or more stay
@@ -207,20 +207,20 @@ private
 			_secsInBetween = "0" + _secsInBetween;
 		}
 		
-		if(int.Parse(_secsLast) < 10)
+		if(int.Parse(_hundredths) < 10)
 		{
-			_secsLast = "0" + _secsLast;
+			_hundredths = "0" + _hundredths;
 		}
 		
-		timeTaken.text = ConstantStrings.TIME_TAKEN + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
+		timeTaken.text = ConstantStrings.TIME_TAKEN + ": " + _mins + ":" + _secsInBetween + ":" + _hundredths;
 		
 		_timeTaken = PlayerPrefs.GetInt("bestTime_"+Constant_Init.LevelSelection);
 		
-		mins = _timeTaken / 100;
+		seconds = _timeTaken / 100;
 		
-		_mins = string.Empty + mins / 60;
-		_secsInBetween = string.Empty + mins % 60;
-		_secsLast = string.Empty + _timeTaken % 100;
+		_mins = string.Empty + seconds / 60;
+		_secsInBetween = string.Empty + seconds % 60;
+		_hundredths = string.Empty + _timeTaken % 100;
 		
 		if(int.Parse(_mins) < 10)
 		{
@@ -232,12 +232,12 @@ private
 			_secsInBetween = "0" + _secsInBetween;
 		}
 		
-		if(int.Parse(_secsLast) < 10)
+		if(int.Parse(_hundredths) < 10)
 		{
-			_secsLast = "0" + _secsLast;
+			_hundredths = "0" + _hundredths;
 		}
 		
-		timeBest.text = ConstantStrings.BEST_TIME + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
+		timeBest.text = ConstantStrings.BEST_TIME + ": " + _mins + ":" + _secsInBetween + ":" + _hundredths;
 		
 		print("prevTimeTaken: " + Monitor.prevTimeTaken);
 		
@@ -246,11 +246,11 @@ private
 		{
 			_timeTaken = Monitor.prevTimeTaken;
 		
-			mins = _timeTaken / 100;
+			seconds = _timeTaken / 100;
 			
-			_mins = string.Empty + mins / 60;
-			_secsInBetween = string.Empty + mins % 60;
-			_secsLast = string.Empty + _timeTaken % 100;
+			_mins = string.Empty + seconds / 60;
+			_secsInBetween = string.Empty + seconds % 60;
+			_hundredths = string.Empty + _timeTaken % 100;
 			
 			if(int.Parse(_mins) < 10)
 			{
@@ -262,12 +262,12 @@ private
 				_secsInBetween = "0" + _secsInBetween;
 			}
 			
-			if(int.Parse(_secsLast) < 10)
+			if(int.Parse(_hundredths) < 10)
 			{
-				_secsLast = "0" + _secsLast;
+				_hundredths = "0" + _hundredths;
 			}
 			
-			timeBest.text = timeBest.text + "\n" + ConstantStrings.PREVIOUS_BEST_TIME + ": " + _mins + ":" + _secsInBetween + ":" + _secsLast;
+			timeBest.text = timeBest.text + "\n" + ConstantStrings.PREVIOUS_BEST_TIME + ": " + _mins + ":" + _secsInBetween + ":" + _hundredths;
 		}
 	}
 	

@@ -76,7 +76,7 @@ public void LateUpdate()
 		// 100 marks "no position yet", so overtake tracking stays off until the countdown ends and
 		// sets a real position.
 		prevPlayerPosition = 100;
-		StartCoroutine_Auto(doSomeStuff());
+		StartCoroutine_Auto(countDown());
 		print("...start");
 		Monitor.gameStatus = 2;
 	}
@@ -107,7 +107,7 @@ public void LateUpdate()
 	if (Constant_Init.gameState == 1 && notExecuted) {
 		notExecuted = false;
 		this.writeStats();
-		StartCoroutine_Auto(wait());
+		StartCoroutine_Auto(winRace());
 		print("wait...");
 	} else if (Constant_Init.gameState == 2 && notExecuted) {
 		notExecuted = false;
@@ -156,7 +156,7 @@ public void CheckCrashScore()
 		Constant_Init.gameState = 1;
 		nextLevelButton.gameObject.SetActive(true);
 		this.writeStats();
-		StartCoroutine_Auto(wait());
+		StartCoroutine_Auto(winRace());
 	} else {
 		if (PlayerPrefs.GetInt("Mission-" + (Constant_Init.LevelSelection + 1)) == 1) {
 			Monitor.unlockedWithBonus = 1;
@@ -164,7 +164,7 @@ public void CheckCrashScore()
 
 		Monitor.timeTaken = (int) (Time.time * 100) - Monitor.timeTaken;
 		this.writeStats();
-		StartCoroutine_Auto(wait1());
+		StartCoroutine_Auto(loseRace());
 	}
 }
 
@@ -200,7 +200,7 @@ public void writeStats()
 	JCBridge.SubmitScore(5, PlayerPrefs.GetInt("crashCount"));
 }
 
-public IEnumerator wait()
+public IEnumerator winRace()
 {
 	if (Constant_Init.playerPosition == 1) {
 		// Stars only ever go up: first place gives 3, second 2, third 1, and a worse result never
@@ -253,7 +253,7 @@ public IEnumerator wait()
 	Monitor.gameStatus = 21;
 }
 
-public IEnumerator wait1()
+public IEnumerator loseRace()
 {
 	yield return new WaitForSeconds(2);
 
@@ -263,7 +263,7 @@ public IEnumerator wait1()
 	print("print(Constant_Init.playerPosition); " + Constant_Init.playerPosition);
 }
 
-public IEnumerator doSomeStuff()
+public IEnumerator countDown()
 {
 	OneTwoThreeGo.enabled = true;
 	OneTwoThreeGo.texture = oneNumber;
