@@ -27,9 +27,9 @@ public class ButtonListener : MonoBehaviour {
 	/// <summary>
 	/// isSelected means held this frame. wasSelected stays set until release, so OnButtonUp fires
 	/// even after the finger slides off; selectedFinger is the touch that took the button, whose end
-	/// alone fires it. isRecting is this frame's hit result.
+	/// alone fires it. isInRect is this frame's hit result.
 	/// </summary>
-	int heldStatus,isRecting,isSelected,wasSelected,selectedFinger;
+	int heldStatus,isInRect,isSelected,wasSelected,selectedFinger;
 	[NonSerialized]
 	public static int isSomeoneSelected;
 	int mouseStatus;
@@ -91,7 +91,7 @@ public class ButtonListener : MonoBehaviour {
 		Rect arect = new Rect(rectTransform.position.x-ActualWidth/2, rectTransform.position.y-ActualHeight/2, ActualWidth, ActualHeight);
 		Vector2 position = new Vector2(0,0);
 
-		isRecting = 0;
+		isInRect = 0;
 		switch(Application.platform){
 		case RuntimePlatform.IPhonePlayer:
 		{
@@ -103,7 +103,7 @@ public class ButtonListener : MonoBehaviour {
 					position = currTouch.position;
 					if(currTouch.phase == TouchPhase.Began){
 						if(arect.Contains(position)){
-							isRecting = 1;
+							isInRect = 1;
 							isSomeoneSelected = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonDown();
@@ -115,12 +115,12 @@ public class ButtonListener : MonoBehaviour {
 						// Holding or moving onto the button counts only after some touch began on
 						// a button, which isSomeoneSelected records.
 						if(arect.Contains(position) && isSomeoneSelected==1){
-							isRecting = 1;
+							isInRect = 1;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Moved){
 						if(arect.Contains(position) && isSomeoneSelected==1){
-							isRecting = 1;
+							isInRect = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
 							if(buttonEnter != null)
@@ -184,7 +184,7 @@ public class ButtonListener : MonoBehaviour {
 					position = currTouch.position;
 					if(currTouch.phase == TouchPhase.Began){
 						if(arect.Contains(position)){
-							isRecting = 1;
+							isInRect = 1;
 							isSomeoneSelected = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonDown();
@@ -194,12 +194,12 @@ public class ButtonListener : MonoBehaviour {
 					}
 					if(currTouch.phase == TouchPhase.Stationary){
 						if(arect.Contains(position) && isSomeoneSelected==1){
-							isRecting = 1;
+							isInRect = 1;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Moved){
 						if(arect.Contains(position) && isSomeoneSelected==1){
-							isRecting = 1;
+							isInRect = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
 							if(buttonEnter != null)
@@ -261,7 +261,7 @@ public class ButtonListener : MonoBehaviour {
 					position = currTouch.position;
 					if(currTouch.phase == TouchPhase.Began){
 						if(arect.Contains(position)){
-							isRecting = 1;
+							isInRect = 1;
 							isSomeoneSelected = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonDown();
@@ -271,12 +271,12 @@ public class ButtonListener : MonoBehaviour {
 					}
 					if(currTouch.phase == TouchPhase.Stationary){
 						if(arect.Contains(position) && isSomeoneSelected==1){
-							isRecting = 1;
+							isInRect = 1;
 						}
 					}
 					if(currTouch.phase == TouchPhase.Moved){
 						if(arect.Contains(position) && isSomeoneSelected==1){
-							isRecting = 1;
+							isInRect = 1;
 							selectedFinger = currTouch.fingerId;
 							OnButtonEnter();
 							if(buttonEnter != null)
@@ -337,22 +337,22 @@ public class ButtonListener : MonoBehaviour {
 			// The mouse has no stationary phase, so a held button stays held until the checks
 			// below clear it.
 			if(isSelected == 1)
-				isRecting = 1;
+				isInRect = 1;
 			if(Input.GetButtonDown("Fire1")){
 				mouseStatus = 1;
 				if(arect.Contains(position)){
-					isRecting = 1;
+					isInRect = 1;
 					isSomeoneSelected = 1;
 					OnButtonDown();
 					if(buttonDown != null)
 						rawImageComponent.texture = buttonDown;
 				}
 			}
-			// On release, isRecting is cleared before the shared block: a release off the button
+			// On release, isInRect is cleared before the shared block: a release off the button
 			// ends the hold with OnButtonExit, and a click, which clears isSelected, does not.
 			if(Input.GetButtonUp("Fire1")){
 				mouseStatus = 0;
-				isRecting = 0;
+				isInRect = 0;
 				if(wasSelected==1){
 					OnButtonUp();
 					wasSelected = 0;
@@ -379,15 +379,15 @@ public class ButtonListener : MonoBehaviour {
 			// once, and leaving it clears the hold.
 			if(mouseStatus==1 && isSomeoneSelected==1){
 				if(arect.Contains(position)){
-					if(isRecting == 0){
-						isRecting = 1;
+					if(isInRect == 0){
+						isInRect = 1;
 						OnButtonEnter();
 						if(buttonEnter != null)
 							rawImageComponent.texture = buttonEnter;
 					}
 				}
-				if(!arect.Contains(position) && isRecting==1){
-					isRecting=0;
+				if(!arect.Contains(position) && isInRect==1){
+					isInRect=0;
 				}
 			}
 			break;
@@ -397,9 +397,9 @@ public class ButtonListener : MonoBehaviour {
 		// If the button itself moves more than 2 units while held, the hold is dropped. This stops
 		// a button that moves during scrolling from counting as pressed.
 		if(wasSelected==1 && Vector3.Distance(PositionBackUp,rectTransform.position)>2)
-			isRecting = 0;
+			isInRect = 0;
 
-		if(isRecting==1){
+		if(isInRect==1){
 			if(isSelected==0){
 				isSelected=1;
 				wasSelected=1;
