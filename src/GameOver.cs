@@ -14,8 +14,7 @@ public class GameOver : MonoBehaviour
 	
 	
 	[NonSerialized]
-private
-	static float prevValue = -1f;
+	private static float prevValue = -1f;
 
 	public Text text_progressAlert, text_bonus;
 	public RawImage crash_Bonus1, crash_Bonus2, crash_Bonus3;
